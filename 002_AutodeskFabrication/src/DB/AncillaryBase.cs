@@ -1,0 +1,524 @@
+namespace Autodesk.Fabrication.DB
+{
+    using System;
+    using Autodesk.Fabrication.APIInternal;
+
+    public abstract partial class AncillaryBase : APIObject
+    {
+        #region Members
+        /// <summary>
+        /// Set once in the constructor; subclasses pass a fixed type.
+        /// </summary>
+        internal AncillaryTypeEnum mType;
+        #endregion
+
+        #region Properties
+        public AncillaryTypeEnum AncillaryType
+        {
+            get { return mType; }
+        }        
+
+        public virtual string ProductId
+        {
+            get
+            {
+                return GetProductId();
+            }
+            set
+            {
+                SetProductId(value);
+            }
+        }
+
+        public virtual AncillaryCostTypeEnum CostType
+        {
+            get { return GetCostType(); }
+            set { SetCostType(value); }
+        }
+
+        public virtual AncillaryFabricationTimeTypeEnum FabricationTimeType
+        {
+            get { return GetFabricationTimeType(); }
+            set { SetFabricationTimeType(value); }
+        }
+
+        public virtual AncillaryInstallationTimeTypeEnum InstallationTimeType
+        {
+            get { return GetInstallationTimeType(); }
+            set { SetInstallationTimeType(value); }
+        }
+
+
+        /// <summary>
+        /// Setters pass false as their second argument; the getters resolve ids through the
+        /// database each time.
+        /// </summary>
+        public virtual PriceListBase PriceList
+        {
+            get { return GetPriceList(); }
+            set { SetPriceList(value, false); }
+        }
+
+        public virtual FabricationTimesTableBase FabricationTimesTable
+        {
+            get { return GetFabricationTimesTable(); }
+            set { SetFabricationTimesTable(value, false); }
+        }
+
+        public virtual InstallationTimesTableBase InstallationTimesTable
+        {
+            get { return GetInstallationTimesTable(); }
+            set { SetInstallationTimesTable(value, false); }
+        }
+
+        public virtual double CostByQty
+        {
+            get { return GetCostByQty(); }
+            set { SetCostByQty(value);  }
+        }
+
+        public virtual double WeightByQty
+        {
+            get { return GetWeightByQty(); }
+            set { SetWeightByQty(value); }
+        }
+
+        public virtual double FabricationTimeByQty
+        {
+            get { return GetFabricationTimeByQty(); }
+            set { SetFabricationTimeByQty(value);}
+        }
+
+        public virtual double InstallationTimeByQty
+        {
+            get { return GetInstallationTimeByQty(); }
+            set { SetInstallationTimeByQty(value); }
+        }
+
+        public virtual double CostByLength
+        {
+            get { return GetCostByLength(); }
+            set { SetCostByLength(value); }
+        }
+
+        public virtual double WeightByLength
+        {
+            get { return GetWeightByLength(); }
+            set { SetWeightByLength(value); }
+        }
+
+        public virtual double FabricationTimeByLength
+        {
+            get { return GetFabricationTimeByLength(); }
+            set { SetFabricationTimeByLength(value); }
+        }
+
+        public virtual double InstallationTimeByLength
+        {
+            get { return GetInstallationTimeByLength(); }
+            set { SetInstallationTimeByLength(value); }
+        }
+
+        public virtual double LinearLength
+        {
+            get { return GetLinearLength(); }
+            set { SetLinearLength(value); }
+        }
+
+        public virtual double AdjustLength
+        {
+            get { return GetAdjustLength(); }
+            set { SetAdjustLength(value); }
+        }
+
+        /// <summary>
+        /// The base class has no diameter: it reads 0.0 and ignores writes, and subclasses may
+        /// override this.
+        /// </summary>
+        public virtual double Diameter
+        {
+            get { return 0.0; }
+            set {  }
+        }
+        #endregion
+
+        #region Disposable
+
+        void TidyManagedAndUnmanagedResources()
+        {
+            ReleaseManagedResources();
+            ReleaseUnmanagedResources();
+        }
+
+        void TidyUnmanagedResources()
+        {
+            ReleaseUnmanagedResources();
+        }
+
+        protected override void ReleaseManagedResources()
+        {
+        }
+
+        protected override void ReleaseUnmanagedResources()
+        {
+        }
+        
+        /// <summary>
+        /// Returns null when the supplier group id is missing or 0, when that group is not in the
+        /// database, or when the price list id is missing, 0 or not found in that group.
+        /// </summary>
+        protected unsafe PriceListBase GetPriceList()
+        {
+            int nativePriceListId = 0;
+            int nativeSupplierGroupId = 0;
+
+            var nativeSupplierGroup = InteropWrapper.GetAncillarySupplierGroupId(this.GetAncillaryInfo(), 0);
+            
+            if (null != nativeSupplierGroup)
+            {
+                    // An id of 0 means no supplier group is assigned.
+                    nativeSupplierGroupId = (int)*nativeSupplierGroup;
+                if (0 == nativeSupplierGroupId)
+                    return null;
+
+                // The price list is looked up inside its supplier group, so the group must be
+                // found first.
+                var parentSuppGroup = Database.LocateSupplierGroup(nativeSupplierGroupId);
+
+                if (null == parentSuppGroup)
+                    return null;
+
+                var nativePriceList = InteropWrapper.GetAncillaryPriceListId(this.GetAncillaryInfo(), 0);
+
+                if (null != nativePriceList)
+                {
+                    nativePriceListId = (int)*(nativePriceList);
+
+                    if (0 != nativePriceListId)
+                    {
+                        var returnValue = parentSuppGroup.LocatePriceList(nativePriceListId);
+                        GC.KeepAlive(this);
+                        return returnValue;
+                    }
+                }
+            }
+
+            return null;
+        }
+
+
+        /// <summary>
+        /// Table kind 2 selects the fabrication times table; a missing or 0 id returns null.
+        /// </summary>
+        protected unsafe FabricationTimesTableBase GetFabricationTimesTable()
+        {
+            int nativeFabricationTableId = 0;
+
+            var nativeFabricationTable = InteropWrapper.GetAncillaryTableId(this.GetAncillaryInfo(), 2);
+
+            if (nativeFabricationTable != null)
+            {
+                nativeFabricationTableId = (int)*(nativeFabricationTable);
+                if (0 != nativeFabricationTableId)
+                {
+                    var returnValue = Database.LocateFabricationTimesTable(nativeFabricationTableId);
+                    GC.KeepAlive(this);
+                    return returnValue;
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Table kind 3 selects the installation times table; a missing or 0 id returns null.
+        /// </summary>
+        protected unsafe InstallationTimesTableBase GetInstallationTimesTable()
+        {
+            int nativeInstallationTableId = 0;
+
+            var nativeInstallationTable = InteropWrapper.GetAncillaryTableId(this.GetAncillaryInfo(), 3);
+            
+            if (nativeInstallationTable != null)
+            {
+                    nativeInstallationTableId = (int)*(nativeInstallationTable);
+                if (0 != nativeInstallationTableId)
+                {
+                    var returnValue = Database.LocateInstallationTimesTable(nativeInstallationTableId);
+                    GC.KeepAlive(this);
+                    return returnValue;
+                }
+            }
+
+            return null;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    TidyManagedAndUnmanagedResources();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                try
+                {
+                    TidyUnmanagedResources();
+                }
+                finally
+                {
+                    base.Dispose(false);
+                }
+            }
+        }
+
+        #endregion
+
+        #region Internal Methods
+
+        internal AncillaryBase(int nativeId, AncillaryTypeEnum ancillaryType)
+        {
+            var success = false;
+            try
+            {
+                mNativeId = nativeId;
+                mType = ancillaryType;
+
+                success = true;
+            }
+            finally
+            {
+                if (!success)
+                    base.Dispose(true);
+            }
+        }
+
+        /// <summary>
+        /// Converts to the native type code, with 0 for any type not listed, such as Unknown. Codes
+        /// 1, 2, 3 and 5 come first, and the others run from 32769 to 32776, for example Gasket is
+        /// 32769 and Isolator is 32776.
+        /// </summary>
+        internal static int MapAncillaryTypeToNative(AncillaryTypeEnum value)
+        {
+            var type = 0; //Unknown or Undefined
+
+            switch (value)
+            {
+                case AncillaryTypeEnum.Fixing:
+                    type = 1; //MF_FIXINGMETHODLIB
+                    break;
+                case AncillaryTypeEnum.Corner:
+                    type = 2; //MF_CORNERSYSTEM
+                    break;
+                case AncillaryTypeEnum.Clip:
+                    type = 3; //MF_CLIPSYSTEM
+                    break;
+                case AncillaryTypeEnum.TieRod:
+                    type = 5; //MF_TIEROD
+                    break;
+                case AncillaryTypeEnum.Gasket:
+                    type = 32769; //MF_GASKET
+                    break;
+                case AncillaryTypeEnum.Sealant:
+                    type = 32770; //MF_SEALANT
+                    break;
+                case AncillaryTypeEnum.SupportRod:
+                    // SupportRod has no named constant, but 32771 must stay in step with the
+                    // reverse mapping below.
+                    type = 32771;
+                    break;
+                case AncillaryTypeEnum.AncillaryMaterial:
+                    type = 32772; //MF_ANCILLARYMATERIAL
+                    break;
+                case AncillaryTypeEnum.AirturnTrack:
+                    type = 32773; //MGCF_AIRTURN_TRACK
+                    break;
+                case AncillaryTypeEnum.AirturnVane:
+                    type = 32774; //MGCF_AIRTURN_VANE
+                    break;
+                case AncillaryTypeEnum.SeamMaterial:
+                    type = 32775; //MF_SEAM_MATERIAL
+                    break;
+                case AncillaryTypeEnum.Isolator:
+                    type = 32776; //MF_ISOLATOR_MATERIAL
+                    break;
+                default:
+                    break;
+            }
+
+            return type;
+        }
+
+        /// <summary>
+        /// The reverse of MapAncillaryTypeToNative; any code not listed, including 0 and 4, gives
+        /// Unknown. Every code added there needs a case added here.
+        /// </summary>
+        internal static AncillaryTypeEnum MapNativeToAncillaryType(int ftype )
+        {
+            var mType = AncillaryTypeEnum.Unknown;
+
+            switch (ftype)
+            {
+                case 32771:
+                    mType = AncillaryTypeEnum.SupportRod;
+                    break;
+                case 1:
+                    mType = AncillaryTypeEnum.Fixing;
+                    break;
+                case 2:
+                    mType = AncillaryTypeEnum.Corner;
+                    break;
+                case 3:
+                    mType = AncillaryTypeEnum.Clip;
+                    break;
+                case 5:
+                    mType = AncillaryTypeEnum.TieRod;
+                    break;
+                case 32769: //MF_GASKET
+                    mType = AncillaryTypeEnum.Gasket;
+                    break;
+                case 32770: //MF_SEALANT
+                    mType = AncillaryTypeEnum.Sealant;
+                    break;
+                case 32772: //MF_ANCILLARYMATERIAL
+                    mType = AncillaryTypeEnum.AncillaryMaterial;
+                    break;
+                case 32773: //MGCF_AIRTURN_TRACK
+                    mType = AncillaryTypeEnum.AirturnTrack;
+                    break;
+                case 32774: //MGCF_AIRTURN_VANE
+                    mType = AncillaryTypeEnum.AirturnVane;
+                    break;
+                case 32775: //MF_SEAM_MATERIAL
+                    mType = AncillaryTypeEnum.SeamMaterial;
+                    break;
+                case 32776: //MF_ISOLATOR_MATERIAL
+                    mType = AncillaryTypeEnum.Isolator;
+                    break;
+                default:
+                    mType = AncillaryTypeEnum.Unknown;
+                    break;
+            }
+
+
+            return mType;
+        }
+        #endregion
+
+    }
+
+    /// <summary>
+    /// Fixings have no by-length values: all four read 0.0 and ignore writes, so only the
+    /// by-quantity values apply.
+    /// </summary>
+    public class FixingAncillary : AncillaryBase
+    {
+        public override double CostByLength {get { return 0.0; } set{ } }
+        public override double WeightByLength { get { return 0.0; } set { } }
+        public override double FabricationTimeByLength { get { return 0.0; } set { }  }
+        public override double InstallationTimeByLength { get { return 0.0; } set { }  }
+
+        internal FixingAncillary(int nativeId) : base(nativeId, AncillaryTypeEnum.Fixing)
+        {}
+    }
+
+    /// <summary>
+    /// As with fixings, the by-length values are fixed at 0.0 and writes to them are ignored.
+    /// </summary>
+    public class CornerAncillary : AncillaryBase
+    {
+        public override double CostByLength { get { return 0.0; } set { } }
+        public override double WeightByLength { get { return 0.0; } set { } }
+        public override double FabricationTimeByLength { get { return 0.0; } set { } }
+        public override double InstallationTimeByLength { get { return 0.0; } set { } }
+
+        internal CornerAncillary(int nativeId) : base(nativeId, AncillaryTypeEnum.Corner)
+        { }
+    }
+
+
+    /// <summary>
+    /// As with fixings, the by-length values are fixed at 0.0 and writes to them are ignored.
+    /// </summary>
+    public class ClipAncillary : AncillaryBase
+    {
+        public override double CostByLength { get { return 0.0; } set { } }
+        public override double WeightByLength { get { return 0.0; } set { } }
+        public override double FabricationTimeByLength { get { return 0.0; } set { } }
+        public override double InstallationTimeByLength { get { return 0.0; } set { } }
+
+        internal ClipAncillary(int nativeId) : base(nativeId, AncillaryTypeEnum.Clip)
+        { }
+    }
+
+    
+    /// <summary>
+    /// As with fixings, the by-length values are fixed at 0.0 and writes to them are ignored.
+    /// </summary>
+    public class IsolatorAncillary : AncillaryBase
+    {
+        public override double CostByLength { get { return 0.0; } set { } }
+        public override double WeightByLength { get { return 0.0; } set { } }
+        public override double FabricationTimeByLength { get { return 0.0; } set { } }
+        public override double InstallationTimeByLength { get { return 0.0; } set { } }
+
+        internal IsolatorAncillary(int nativeId) : base(nativeId, AncillaryTypeEnum.Isolator)
+        { }
+    }
+
+    /// <summary>
+    /// Airturn tracks have no installation-time data: the type reads NotSet, the table reads null,
+    /// the times read 0.0, and writes to any of them are ignored.
+    /// </summary>
+    public class AirturnTrackAncillary : AncillaryBase
+    {
+        public override AncillaryInstallationTimeTypeEnum InstallationTimeType
+        {
+            get { return AncillaryInstallationTimeTypeEnum.NotSet; }
+            set { }
+        }
+        public override InstallationTimesTableBase InstallationTimesTable
+        {
+            get { return null; }
+            set { }
+        }
+
+        public override double InstallationTimeByQty { get { return 0.0;} set {} }
+        public override double InstallationTimeByLength { get { return 0.0; } set { } }
+
+        internal AirturnTrackAncillary(int nativeId) : base(nativeId, AncillaryTypeEnum.AirturnTrack)
+        { }
+    }
+
+    /// <summary>
+    /// Airturn vanes match airturn tracks: installation-time values read NotSet, null or 0.0, and
+    /// writes to them are ignored.
+    /// </summary>
+    public class AirturnVaneAncillary : AncillaryBase
+    {
+        public override AncillaryInstallationTimeTypeEnum InstallationTimeType
+        {
+            get { return AncillaryInstallationTimeTypeEnum.NotSet; }
+            set { }
+        }
+        public override InstallationTimesTableBase InstallationTimesTable
+        {
+            get { return null; }
+            set { }
+        }
+
+
+        public override double InstallationTimeByQty { get { return 0.0; } set { } }
+        public override double InstallationTimeByLength { get { return 0.0; } set { } }
+
+        internal AirturnVaneAncillary(int nativeId) : base(nativeId, AncillaryTypeEnum.AirturnVane)
+        { }
+    }
+}

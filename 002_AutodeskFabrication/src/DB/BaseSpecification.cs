@@ -1,0 +1,98 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Fabrication.DB;
+
+public abstract class BaseSpecification : APIObject
+{
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	internal object mLock;
+
+	public int Id => mNativeId;
+
+	internal unsafe abstract SpecInfo* GetSpecInfo();
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public unsafe bool IsValidFor(Item item)
+	{
+		int num;
+		// Nonzero from the native check means the item matches this specification.
+		if (Module1.akl(GetSpecInfo(), item.mNativeInfo, 1, 0) != 0)
+		{
+			num = 1;
+		}
+		else
+		{
+			num = 0;
+		}
+		bool result = num != 0;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	private void ReleaseAllResources()
+	{
+		ReleaseManagedResources();
+		ReleaseUnmanagedResources();
+	}
+
+	private void ReleaseUnmanagedResourcesOnly()
+	{
+		ReleaseUnmanagedResources();
+	}
+
+	protected override void ReleaseManagedResources()
+	{
+	}
+
+	protected override void ReleaseUnmanagedResources()
+	{
+	}
+
+	internal BaseSpecification(int nativeSpecificationId)
+	{
+		// The flag stays false only if an exception escapes the body, and then the base object is
+		// disposed so a half-built object holds nothing.
+		bool flag = false;
+		try
+		{
+			mNativeId = nativeSpecificationId;
+			mLock = new object();
+			flag = true;
+		}
+		finally
+		{
+			if (!flag)
+			{
+				base.Dispose(true);
+			}
+		}
+	}
+
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		// The finally blocks make sure the base class is disposed even if releasing this level's
+		// resources throws.
+		if (disposing)
+		{
+			try
+			{
+				ReleaseAllResources();
+			}
+			finally
+			{
+				base.Dispose(true);
+			}
+			return;
+		}
+		try
+		{
+			ReleaseUnmanagedResourcesOnly();
+		}
+		finally
+		{
+			base.Dispose(false);
+		}
+	}
+}

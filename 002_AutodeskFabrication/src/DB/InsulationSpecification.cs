@@ -1,0 +1,206 @@
+using Autodesk.Fabrication.Results;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+namespace Autodesk.Fabrication.DB;
+
+public partial class InsulationSpecification : BaseSpecification
+{
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	internal static InsulationSpecification mNotSet;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	internal bool mIsNotSet;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	internal List<InsulationSpecificationTable> mTables;
+
+	public static InsulationSpecification NotSet
+	{
+		get
+		{
+			InsulationSpecification result;
+			try
+			{
+				Monitor.Enter(APIManagedObject.mNoneLock);
+				if (mNotSet == null)
+				{
+					mNotSet = new InsulationSpecification(0);
+					mNotSet.mIsNotSet = true;
+				}
+				result = mNotSet;
+			}
+			catch (Exception)
+			{
+				throw;
+			}
+			finally
+			{
+				Monitor.Exit(APIManagedObject.mNoneLock);
+			}
+			return result;
+		}
+	}
+
+	public bool IsNotSet
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get
+		{
+			return mIsNotSet;
+		}
+	}
+
+	public override bool CanChange
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get
+		{
+			if (mIsNotSet)
+			{
+				return false;
+			}
+			return base.CanChange;
+		}
+	}
+
+	public unsafe bool IsDoubleWall
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get
+		{
+			int num;
+			// A nonzero native flag means the specification is double walled.
+			if (Module1.ahl(GetSpecInfo()) != 0)
+			{
+				num = 1;
+			}
+			else
+			{
+				num = 0;
+			}
+			bool result = num != 0;
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+
+	public DBOperationResult AddTableEntry(InsulationSpecificationLibraryType library)
+	{
+		DBOperationResult result = default(DBOperationResult);
+		result.mStatus = ResultStatus.Failed;
+		// Rejects values cast from integers that are not named library members before any change
+		// is made.
+		if (!Enum.IsDefined(typeof(InsulationSpecificationLibraryType), library))
+		{
+			result.mMessage = "Invalid library enum value";
+			GC.KeepAlive(this);
+			return result;
+		}
+		// Locked specifications, including NotSet, cannot gain entries.
+		if (!CanChange)
+		{
+			result.mMessage = "The insulation specification cannot be changed";
+			return result;
+		}
+		int i = 0;
+		bool flag = false;
+		// Only the first table matching the library receives the entry.
+		for (; i < Tables.Count; i++)
+		{
+			InsulationSpecificationTable insulationSpecificationTable = mTables[i];
+			if (insulationSpecificationTable.mLibraryType == library)
+			{
+				flag = true;
+				result = insulationSpecificationTable.AddTableEntry();
+			}
+			if (flag)
+			{
+				break;
+			}
+		}
+		// With no table for this library yet, one is created and kept so later additions reuse it.
+		if (!flag)
+		{
+			InsulationSpecificationTable insulationSpecificationTable2 = new InsulationSpecificationTable(mNativeId, library, this);
+			mTables.Add(insulationSpecificationTable2);
+			result = insulationSpecificationTable2.AddTableEntry();
+		}
+		result.mMessage = "The table entry was successfully added";
+		result.mStatus = ResultStatus.Succeeded;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	internal InsulationSpecification(int nativeId)
+		: base(nativeId)
+	{
+		bool flag = false;
+		try
+		{
+			mIsNotSet = false;
+			mTables = new List<InsulationSpecificationTable>();
+			flag = true;
+		}
+		finally
+		{
+			if (!flag)
+			{
+				base.Dispose(true);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Removes the entry at the given native index and lowers every later index by one, so with
+	/// entries 2, 3 and 4 deleting 3 leaves 2 and 3. Returns 1 when something was removed.
+	/// </summary>
+	private int ReindexEntriesAfterDelete(int index)
+	{
+		int result = 0;
+		int num = 0;
+		if (0 < mTables.Count)
+		{
+			do
+			{
+				InsulationSpecificationTable insulationSpecificationTable = mTables[num];
+				int num2 = 0;
+				if (0 < insulationSpecificationTable.mEntries.Count)
+				{
+					do
+					{
+						InsulationSpecificationTableEntry insulationSpecificationTableEntry = insulationSpecificationTable.mEntries[num2];
+						int mNativeIndex = insulationSpecificationTableEntry.mNativeIndex;
+						if (mNativeIndex > index)
+						{
+							insulationSpecificationTableEntry.mNativeIndex = mNativeIndex - 1;
+						}
+						else if (mNativeIndex == index)
+						{
+							insulationSpecificationTable.mEntries.Remove(insulationSpecificationTableEntry);
+							result = 1;
+							// Steps back so the entry shifted into the freed slot is not skipped.
+							num2--;
+							if (insulationSpecificationTable.mEntries.Count == 0)
+							{
+								// Tables left empty are removed, and the outer index steps back to
+								// match.
+								mTables.Remove(insulationSpecificationTable);
+								num--;
+							}
+						}
+						num2++;
+					}
+					while (num2 < insulationSpecificationTable.mEntries.Count);
+				}
+				num++;
+			}
+			while (num < mTables.Count);
+		}
+		GC.KeepAlive(this);
+		return result;
+	}
+}

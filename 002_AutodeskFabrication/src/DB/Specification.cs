@@ -1,0 +1,156 @@
+using Autodesk.Fabrication.Results;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+namespace Autodesk.Fabrication.DB;
+
+public class Specification : BaseSpecification
+{
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	internal List<SpecificationTable> mTables;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	internal static Specification mNotSet;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	internal bool mIsNotSet;
+
+	public static Specification NotSet
+	{
+		get
+		{
+			Specification result;
+			try
+			{
+				// Lazily creates one shared NotSet instance under a lock so concurrent callers
+				// never build two.
+				Monitor.Enter(APIManagedObject.mNoneLock);
+				if (mNotSet == null)
+				{
+					mNotSet = new Specification(0);
+					// Marks the placeholder so CanChange always reports false for it.
+					mNotSet.mIsNotSet = true;
+				}
+				result = mNotSet;
+			}
+			catch (Exception)
+			{
+				throw;
+			}
+			finally
+			{
+				Monitor.Exit(APIManagedObject.mNoneLock);
+			}
+			return result;
+		}
+	}
+
+	public bool IsNotSet
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get
+		{
+			return mIsNotSet;
+		}
+	}
+
+	public override bool CanChange
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get
+		{
+			// The NotSet placeholder is never editable, whatever the base says.
+			if (mIsNotSet)
+			{
+				return false;
+			}
+			return base.CanChange;
+		}
+	}
+
+	internal Specification(int nativeId)
+		: base(nativeId)
+	{
+		bool flag = false;
+		try
+		{
+			mIsNotSet = false;
+			mTables = new List<SpecificationTable>();
+			flag = true;
+		}
+		finally
+		{
+			if (!flag)
+			{
+				base.Dispose(true);
+			}
+		}
+	}
+
+	internal static ConnectorDomainType GetDomainFromLibrary(SpecificationLibraryType library)
+	{
+		return library switch
+		{
+			SpecificationLibraryType.Rectangular => ConnectorDomainType.HVAC, 
+			SpecificationLibraryType.Round => ConnectorDomainType.HVAC, 
+			SpecificationLibraryType.FlatOval => ConnectorDomainType.HVAC, 
+			SpecificationLibraryType.Standard => ConnectorDomainType.NotSet, 
+			SpecificationLibraryType.Pipework => ConnectorDomainType.Pipework, 
+			SpecificationLibraryType.Electrical => ConnectorDomainType.ElectricalContainment, 
+			_ => ConnectorDomainType.NotSet, 
+		};
+	}
+
+	/// <summary>
+	/// Removes the entry at the given native index and shifts every later index down by one, so
+	/// cached indices keep matching native storage. Returns 1 if an entry was removed, else 0.
+	/// </summary>
+	private int ReindexEntriesAfterDelete(int index)
+	{
+		int result = 0;
+		int num = 0;
+		if (0 < mTables.Count)
+		{
+			do
+			{
+				SpecificationTable specificationTable = mTables[num];
+				int num2 = 0;
+				if (0 < specificationTable.mEntries.Count)
+				{
+					do
+					{
+						SpecificationTableEntry specificationTableEntry = specificationTable.mEntries[num2];
+						int mNativeIndex = specificationTableEntry.mNativeIndex;
+						if (mNativeIndex > index)
+						{
+							specificationTableEntry.mNativeIndex = mNativeIndex - 1;
+						}
+						else if (mNativeIndex == index)
+						{
+							specificationTable.mEntries.Remove(specificationTableEntry);
+							result = 1;
+							// Steps back so the element that slid into this slot is still visited.
+							num2--;
+							if (specificationTable.mEntries.Count == 0)
+							{
+								// An emptied table is dropped, and the outer index steps back for
+								// the same reason.
+								mTables.Remove(specificationTable);
+								num--;
+							}
+						}
+						num2++;
+					}
+					while (num2 < specificationTable.mEntries.Count);
+				}
+				num++;
+			}
+			while (num < mTables.Count);
+		}
+		GC.KeepAlive(this);
+		return result;
+	}
+}
