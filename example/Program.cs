@@ -1,6 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
+using Autodesk.Fabrication;
 using Autodesk.Fabrication.ApplicationServices;
+using Autodesk.Fabrication.Content;
+using Autodesk.Fabrication.PrintObjects;
 using Autodesk.Fabrication.LineWeights;
 using Autodesk.Fabrication.Units;
 using FabricationCore.Internal;
@@ -17,6 +21,9 @@ if (!DBLoader.LoadConfig(sample) || !DBLoader.LoadJob(Path.Combine(sample, "job.
 // The add-in's part: call the API.
 Console.WriteLine("Version: " + Application.VersionNumber);
 Console.WriteLine("Line weight 8: " + LineWeight.GetLineWeightDescription(MeasurementUnits.Metric, LineWeight.LineWeightEnum.LineWeight8));
+Item item = Job.GetFabricationItemFromACADHandle("1A2B");
+Console.WriteLine("Job item 1A2B: " + PrintObject.GetValue(item, ItemPrintObjectEnum.ItemDescription, 0) + ", " + PrintObject.GetValue(item, ItemPrintObjectEnum.ItemWeight, 0) + " " + PrintObject.GetUnits(ItemPrintObjectEnum.ItemWeight));
+Console.WriteLine("Item folders: " + string.Join(", ", ItemFolders.Folders.Select(f => f.Directory)));
 
 DBLoader.Uninitialise();
 return 0;

@@ -12,13 +12,14 @@ namespace FabricationCore.Internal
     /// <summary>
     /// The host's part: loads a configuration, a job and the item folders into the engine.
     /// </summary>
-    public static class DBLoader
+    public static partial class DBLoader
     {
         public static bool Init()
         {
             Engine.Config = new ConfigData();
             Engine.ConfigFile = null;
             Engine.Job = new JobData();
+            Engine.ItemFolders = new FolderListRec();
             return true;
         }
 
@@ -46,9 +47,15 @@ namespace FabricationCore.Internal
             return true;
         }
 
+        /// <summary>
+        /// Takes the item folders from the configuration's item directories.
+        /// </summary>
         public static bool LoadItemFolders()
         {
-            return Engine.ConfigFile != null;
+            if (Engine.ConfigFile == null)
+                return false;
+            Engine.ItemFolders = Engine.Config.ScanItemFolders(Engine.ConfigFile);
+            return true;
         }
 
         public static void Uninitialise()
@@ -65,7 +72,7 @@ namespace FabricationCore.Internal
         }
     }
 
-    internal static class Engine
+    internal static partial class Engine
     {
         internal const string ConfigFileName = "config.json";
 
@@ -103,7 +110,7 @@ namespace FabricationCore.Internal
     /// <summary>
     /// The configuration: the engine's database and the user's rights.
     /// </summary>
-    internal class ConfigData
+    internal partial class ConfigData
     {
         /// <summary>
         /// The rights the host's user database gives the user, by Module1.PERMISSION name.
@@ -116,7 +123,7 @@ namespace FabricationCore.Internal
         public List<string> ItemDirectories { get; set; } = new List<string>();
     }
 
-    internal class JobData
+    internal partial class JobData
     {
         public string Name { get; set; }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Autodesk.Fabrication.Content;
 using FabricationCore.Internal;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -17,12 +18,23 @@ namespace Tests
         /// </summary>
         internal static string Load()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "sample-" + Guid.NewGuid().ToString("N"));
-            Copy(Path.Combine(AppContext.BaseDirectory, "sample"), folder);
+            string folder = Copy();
             DBLoader.Init();
             DBLoader.LoadConfig(folder);
             DBLoader.LoadJob(Path.Combine(folder, "job.json"));
             DBLoader.LoadItemFolders();
+            // The API's cached lists belong to the configuration loaded before.
+            ItemFolders.Clear();
+            return folder;
+        }
+
+        /// <summary>
+        /// A fresh copy of the sample in a new folder.
+        /// </summary>
+        internal static string Copy()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "sample-" + Guid.NewGuid().ToString("N"));
+            Copy(Path.Combine(AppContext.BaseDirectory, "sample"), folder);
             return folder;
         }
 

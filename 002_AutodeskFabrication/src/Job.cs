@@ -46,7 +46,7 @@ namespace Autodesk.Fabrication
           }
         }
 
-        protected static void raise_ItemAddingToJob(object args, FabricationAPIItemAddingToJobEventArgs e)
+        protected internal static void raise_ItemAddingToJob(object args, FabricationAPIItemAddingToJobEventArgs e)
         {
           // Copying the delegate before the null check keeps a handler removed on another thread
           // from causing a null call.
@@ -81,7 +81,7 @@ namespace Autodesk.Fabrication
           }
         }
 
-        protected static void raise_ItemAddedToJob(object args, FabricationAPIItemAddedToJobEventArgs e)
+        protected internal static void raise_ItemAddedToJob(object args, FabricationAPIItemAddedToJobEventArgs e)
         {
             // Copying the delegate first protects against a concurrent remove between the null
             // check and the call.

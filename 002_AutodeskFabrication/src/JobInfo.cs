@@ -10,7 +10,7 @@ namespace Autodesk.Fabrication
 	  #region FIELDS
 
 	  [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
-	  internal static List<CustomJobData> mCustomJobData = new List<CustomJobData>();
+	  internal static List<Autodesk.Fabrication.DB.CustomData> mCustomJobData = new List<Autodesk.Fabrication.DB.CustomData>();
 	  internal static List<Autodesk.Fabrication.DB.JobStatus> mStatuses;
 	  #endregion
 

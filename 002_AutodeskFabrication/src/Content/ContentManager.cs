@@ -43,6 +43,25 @@ namespace Autodesk.Fabrication.Content
     }
 
     /// <summary>
+    /// Loads an item from a Fabrication .itm file.
+    /// </summary>
+    /// <param name="fullPath">The full path of the .itm file</param>
+    /// <returns>The item, or null where the file cannot be read as an item</returns>
+    internal static unsafe Item LoadItem(string fullPath)
+    {
+        Item item = null;
+        using (NativeString mc_fullPath = new NativeString(fullPath))
+        {
+            ItemStruct* itemInfo = NativeConversion.LoadItemFile(mc_fullPath.String);
+            if (itemInfo != null)
+            {
+                item = new Item(itemInfo, ItemType.DiskItem, /* ownsData */ false);
+            }
+        }
+        return item;
+    }
+
+    /// <summary>
     /// Saves the specified item as an Fabrication .itm file to the specified file system path.
     /// </summary>
     /// <param name="item">The item to save.</param>

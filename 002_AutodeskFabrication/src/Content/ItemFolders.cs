@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 
 using Autodesk.Fabrication.APIInternal;
@@ -14,6 +15,22 @@ namespace Autodesk.Fabrication.Content
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     private static Autodesk.Fabrication.Workspaces.Workspace mActiveWorkspace = null;
 
+    /// <summary>
+    /// The item folders of the active workspace, or of the loaded configuration when none is active.
+    /// </summary>
+    public static unsafe ReadOnlyCollection<ItemFolder> Folders
+    {
+      get
+      {
+        // Filled from the engine on the first read after a change of workspace.
+        if (mFolders.Count == 0)
+        {
+          APIObjectFactory.TranslateNativeToManagedItemFolderObjectCollection(ref mFolders, getActiveNativeFolders());
+        }
+        return mFolders.AsReadOnly();
+      }
+    }
+
     internal static void Clear()
     {
       CleanCollection(mFolders);
@@ -22,6 +39,8 @@ namespace Autodesk.Fabrication.Content
     internal static void SetActive(Autodesk.Fabrication.Workspaces.Workspace workspace)
     {
       mActiveWorkspace = workspace;
+      // The folders of the previous workspace are dropped; the next read lists the new ones.
+      Clear();
     }
 
     private static void CleanCollection(List<ItemFolder> collection)

@@ -84,6 +84,15 @@ namespace Autodesk.Fabrication.DB
 	    return info;
 	}
 	#endregion
+
+	/// <summary>
+	/// Returns the engine's custom data record with the id, from the job's custom data or the
+	/// items' custom data.
+	/// </summary>
+	internal static unsafe UniDataDef* GetCustomItemNativeInfo(int id, bool jobData)
+	{
+	    return NativeMethods.GetCustomDataInfo(id, jobData ? 1 : 0);
+	}
     }
     #endregion
 }

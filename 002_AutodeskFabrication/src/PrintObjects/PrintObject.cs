@@ -18,6 +18,24 @@ namespace Autodesk.Fabrication.PrintObjects
             return GetValue(item, printObject, index, false);
         }
 
+        /// <summary>
+        /// Gets the value of an instance of a print object for an item, e.g. MotherSize(2)
+        /// </summary>
+        /// <param name="item">The Item for which this printobject is being queried</param>
+        /// <param name="printObject">The printobject to be read e.g ItemPrintObjectEnum.ItemDescription</param>
+        /// <param name="index">The zero-based instance of an arrayed print object; 0 for the others</param>
+        /// <param name="isSkin">Indicates if the item skin is to be queried rather than the real object</param>
+        /// <returns>The value as text, or empty for a null item, an invalid print object or an index with no value</returns>
+        public static unsafe string GetValue(Item item, ItemPrintObjectEnum printObject, int index, [MarshalAs(UnmanagedType.U1)] bool isSkin)
+        {
+            // As in Count, a null item or an invalid print object never reaches the native side.
+            if (item != null && IsValid(printObject))
+            {
+                return new string(NativeConversion.GetItemPropertyValue(item.mNativeInfo, (int)printObject, index, isSkin ? (int)1 : (int)0));
+            }
+            return string.Empty;
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool IsValid(PartPrintObjectEnum printObject)
         {
@@ -132,6 +150,14 @@ namespace Autodesk.Fabrication.PrintObjects
             return GetUnits((int)printObject);
         }
         #endregion
+
+        /// <summary>
+        /// The units of a print object the engine supports; empty for the others.
+        /// </summary>
+        private static unsafe string GetUnits(int printObject)
+        {
+            return new string(NativeConversion.GetPrintObjectUnits(printObject));
+        }
 
         private PrintObject()
         {

@@ -19,7 +19,8 @@ namespace Autodesk.Fabrication.Utils
 
     #region methods
         /// <summary>
-        /// Returns a path suitable for use in a native (Win32) call if the specified path is a fully defined rooted path
+        /// Returns a path suitable for use in a native (Win32) call if the specified path is a fully defined rooted path;
+        /// elsewhere than on Windows the path passes unchanged
         /// </summary>
         /// <param name="path">The path to convert - passing a path that is malformed (for example, contained within UNC\) 
         /// will cause undefined behaviour of the native API calls in this API</param>
@@ -29,7 +30,7 @@ namespace Autodesk.Fabrication.Utils
           string result = path;
           // Relative paths starting with "." and paths already carrying the \\?\ prefix are
           // returned unchanged.
-          if(path != null &&
+          if(path != null && OperatingSystem.IsWindows() &&
             (!path.StartsWith(".") && !path.StartsWith(mUnicodeNotation)))
           {
             // Make sure it's a NetStyle address - i.e back to front slashes

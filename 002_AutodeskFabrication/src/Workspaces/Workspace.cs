@@ -33,6 +33,16 @@ namespace Autodesk.Fabrication.Workspaces
       }
 
       /// <summary>
+      /// The item folders of this workspace's configuration.
+      /// </summary>
+      internal unsafe ItemDirectories* getNativeFolders()
+      {
+        ItemDirectories* folders = NativeConversion.WorkspaceProjectGetItemFolders(mNativeInfo);
+        GC.KeepAlive(this);
+        return folders;
+      }
+
+      /// <summary>
       /// Recursively clean folder contnents
       /// </summary>
       protected void CleanCollection(List<Autodesk.Fabrication.Content.ItemFolder> collection)
