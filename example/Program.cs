@@ -4,6 +4,7 @@ using System.Linq;
 using Autodesk.Fabrication;
 using Autodesk.Fabrication.ApplicationServices;
 using Autodesk.Fabrication.Content;
+using Autodesk.Fabrication.DB;
 using Autodesk.Fabrication.PrintObjects;
 using Autodesk.Fabrication.LineWeights;
 using Autodesk.Fabrication.Units;
@@ -24,6 +25,7 @@ Console.WriteLine("Line weight 8: " + LineWeight.GetLineWeightDescription(Measur
 Item item = Job.GetFabricationItemFromACADHandle("1A2B");
 Console.WriteLine("Job item 1A2B: " + PrintObject.GetValue(item, ItemPrintObjectEnum.ItemDescription, 0) + ", " + PrintObject.GetValue(item, ItemPrintObjectEnum.ItemWeight, 0) + " " + PrintObject.GetUnits(ItemPrintObjectEnum.ItemWeight));
 Console.WriteLine("Item folders: " + string.Join(", ", ItemFolders.Folders.Select(f => f.Directory)));
+Console.WriteLine("Materials: " + Database.Materials.Count + ", gauges of the first: " + Database.Materials[0].Gauges.Count);
 
 DBLoader.Uninitialise();
 return 0;

@@ -89,6 +89,17 @@ namespace FabricationCore.Internal
         }
 
         /// <summary>
+        /// Reads one part of the configuration again from its file; null where there is none.
+        /// </summary>
+        internal static T ReadSection<T>(string name) where T : class
+        {
+            if (ConfigFile == null)
+                return null;
+            JsonNode node = JsonNode.Parse(File.ReadAllText(ConfigFile))[name];
+            return node == null ? null : node.Deserialize<T>(sOptions);
+        }
+
+        /// <summary>
         /// Writes the named parts of the configuration back to its file, leaving the others as the
         /// file has them.
         /// </summary>
@@ -112,11 +123,6 @@ namespace FabricationCore.Internal
     /// </summary>
     internal partial class ConfigData
     {
-        /// <summary>
-        /// The rights the host's user database gives the user, by Module1.PERMISSION name.
-        /// </summary>
-        public List<string> Permissions { get; set; } = new List<string>();
-
         /// <summary>
         /// The item folders, relative to the configuration's folder.
         /// </summary>

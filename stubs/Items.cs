@@ -21,6 +21,11 @@ namespace FabricationCore.Internal
         /// </summary>
         public string Handle { get; set; }
 
+        /// <summary>
+        /// The item's fitting library (an ItemFittingLibrary), which decides the specifications it fits.
+        /// </summary>
+        public int Library { get; set; }
+
         public string Description { get; set; }
         public string Number { get; set; }
         public int Quantity { get; set; }

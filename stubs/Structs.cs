@@ -16,3 +16,15 @@ internal struct StoredPart { }
 internal struct AddressBookInfo { }
 internal struct ExtFileLink { }
 internal struct CADEndInfo3D { }
+
+internal struct DatabaseInfo { }
+internal struct MaterialDef { }
+internal struct GaugeDef { }
+public struct DbEntry { }
+internal struct SeamDef { }
+internal struct SplitterDef { }
+internal struct StiffenerDef { }
+internal struct AirturnDef { }
+internal struct FacingDef { }
+public struct LabourRateInfo { }
+internal struct CacheItem { }

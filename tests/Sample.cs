@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Text.Json.Nodes;
 using Autodesk.Fabrication.Content;
+using Autodesk.Fabrication.DB;
 using FabricationCore.Internal;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -18,13 +20,35 @@ namespace Tests
         /// </summary>
         internal static string Load()
         {
+            return Load(Copy());
+        }
+
+        /// <summary>
+        /// Loads a copy of the sample whose user has only the rights named.
+        /// </summary>
+        internal static string LoadWith(params string[] permissions)
+        {
             string folder = Copy();
+            string file = Path.Combine(folder, "config.json");
+            JsonNode config = JsonNode.Parse(File.ReadAllText(file));
+            config["User"]["Permissions"] = new JsonArray(Array.ConvertAll(permissions, p => (JsonNode)p));
+            File.WriteAllText(file, config.ToJsonString());
+            return Load(folder);
+        }
+
+        /// <summary>
+        /// Loads the configuration, job and item folders of the folder, as the host does.
+        /// </summary>
+        internal static string Load(string folder)
+        {
             DBLoader.Init();
             DBLoader.LoadConfig(folder);
             DBLoader.LoadJob(Path.Combine(folder, "job.json"));
             DBLoader.LoadItemFolders();
             // The API's cached lists belong to the configuration loaded before.
             ItemFolders.Clear();
+            Database.Clear();
+            ProductDatabase.Clear();
             return folder;
         }
 

@@ -93,6 +93,13 @@ namespace Autodesk.Fabrication.DB
         }
         #endregion APIManagedObject members
 
+        internal unsafe AirturnDef* GetAirturnInfo()
+        {
+            AirturnDef* info = NativeMethods.GetAirturnInfo(mNativeId);
+            System.GC.KeepAlive(this);
+            return info;
+        }
+
         #region Constructors
 
         /// <summary>

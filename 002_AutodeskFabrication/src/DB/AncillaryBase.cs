@@ -50,8 +50,8 @@ namespace Autodesk.Fabrication.DB
 
 
         /// <summary>
-        /// Setters pass false as their second argument; the getters resolve ids through the
-        /// database each time.
+        /// Setters pass false as their second argument (setType: see SetPriceList); the getters
+        /// resolve ids through the database each time.
         /// </summary>
         public virtual PriceListBase PriceList
         {
@@ -277,6 +277,143 @@ namespace Autodesk.Fabrication.DB
                     base.Dispose(false);
                 }
             }
+        }
+
+        #endregion
+
+        #region Native values
+
+        /// <summary>
+        /// The values of the native ancillary that the properties read and write.
+        /// </summary>
+        internal enum AncillaryField
+        {
+            CostType,
+            FabricationTimeType,
+            InstallationTimeType,
+            CostByQty,
+            WeightByQty,
+            FabricationTimeByQty,
+            InstallationTimeByQty,
+            CostByLength,
+            WeightByLength,
+            FabricationTimeByLength,
+            InstallationTimeByLength,
+            LinearLength,
+            AdjustLength,
+            Diameter
+        }
+
+        internal unsafe AncillaryPart* GetAncillaryInfo()
+        {
+            AncillaryPart* info = InteropWrapper.GetAncillaryInfo(mNativeId);
+            GC.KeepAlive(this);
+            return info;
+        }
+
+        private unsafe double GetValue(AncillaryField field)
+        {
+            double value = InteropWrapper.GetAncillaryValue(GetAncillaryInfo(), (int)field);
+            GC.KeepAlive(this);
+            return value;
+        }
+
+        /// <summary>
+        /// Writes are dropped without edit permission, as for product entries.
+        /// </summary>
+        private unsafe void SetValue(AncillaryField field, double value)
+        {
+            if (Database.CanEditDB)
+                InteropWrapper.SetAncillaryValue(GetAncillaryInfo(), (int)field, value);
+        }
+
+        protected unsafe string GetProductId()
+        {
+            string productId = new string(InteropWrapper.GetAncillaryProductId(GetAncillaryInfo()));
+            GC.KeepAlive(this);
+            return productId;
+        }
+
+        protected unsafe void SetProductId(string value)
+        {
+            if (!Database.CanEditDB)
+                return;
+            using (NativeString nativeProductId = new NativeString(value))
+            {
+                InteropWrapper.SetAncillaryProductId(GetAncillaryInfo(), nativeProductId.String);
+            }
+        }
+
+        protected AncillaryCostTypeEnum GetCostType() { return (AncillaryCostTypeEnum)(int)GetValue(AncillaryField.CostType); }
+        protected void SetCostType(AncillaryCostTypeEnum value) { SetValue(AncillaryField.CostType, (int)value); }
+        protected AncillaryFabricationTimeTypeEnum GetFabricationTimeType() { return (AncillaryFabricationTimeTypeEnum)(int)GetValue(AncillaryField.FabricationTimeType); }
+        protected void SetFabricationTimeType(AncillaryFabricationTimeTypeEnum value) { SetValue(AncillaryField.FabricationTimeType, (int)value); }
+        protected AncillaryInstallationTimeTypeEnum GetInstallationTimeType() { return (AncillaryInstallationTimeTypeEnum)(int)GetValue(AncillaryField.InstallationTimeType); }
+        protected void SetInstallationTimeType(AncillaryInstallationTimeTypeEnum value) { SetValue(AncillaryField.InstallationTimeType, (int)value); }
+        protected double GetCostByQty() { return GetValue(AncillaryField.CostByQty); }
+        protected void SetCostByQty(double value) { SetValue(AncillaryField.CostByQty, value); }
+        protected double GetWeightByQty() { return GetValue(AncillaryField.WeightByQty); }
+        protected void SetWeightByQty(double value) { SetValue(AncillaryField.WeightByQty, value); }
+        protected double GetFabricationTimeByQty() { return GetValue(AncillaryField.FabricationTimeByQty); }
+        protected void SetFabricationTimeByQty(double value) { SetValue(AncillaryField.FabricationTimeByQty, value); }
+        protected double GetInstallationTimeByQty() { return GetValue(AncillaryField.InstallationTimeByQty); }
+        protected void SetInstallationTimeByQty(double value) { SetValue(AncillaryField.InstallationTimeByQty, value); }
+        protected double GetCostByLength() { return GetValue(AncillaryField.CostByLength); }
+        protected void SetCostByLength(double value) { SetValue(AncillaryField.CostByLength, value); }
+        protected double GetWeightByLength() { return GetValue(AncillaryField.WeightByLength); }
+        protected void SetWeightByLength(double value) { SetValue(AncillaryField.WeightByLength, value); }
+        protected double GetFabricationTimeByLength() { return GetValue(AncillaryField.FabricationTimeByLength); }
+        protected void SetFabricationTimeByLength(double value) { SetValue(AncillaryField.FabricationTimeByLength, value); }
+        protected double GetInstallationTimeByLength() { return GetValue(AncillaryField.InstallationTimeByLength); }
+        protected void SetInstallationTimeByLength(double value) { SetValue(AncillaryField.InstallationTimeByLength, value); }
+        protected double GetLinearLength() { return GetValue(AncillaryField.LinearLength); }
+        protected void SetLinearLength(double value) { SetValue(AncillaryField.LinearLength, value); }
+        protected double GetAdjustLength() { return GetValue(AncillaryField.AdjustLength); }
+        protected void SetAdjustLength(double value) { SetValue(AncillaryField.AdjustLength, value); }
+        protected double GetDiameter() { return GetValue(AncillaryField.Diameter); }
+        protected void SetDiameter(double value) { SetValue(AncillaryField.Diameter, value); }
+
+        /// <summary>
+        /// Links the price list, writing the ids GetPriceList reads back; null clears the link.
+        /// With setType, the cost type follows: PriceList when linked, NotSet when cleared.
+        /// </summary>
+        protected unsafe void SetPriceList(PriceListBase priceList, bool setType)
+        {
+            if (!Database.CanEditDB)
+                return;
+            *InteropWrapper.GetAncillarySupplierGroupId(GetAncillaryInfo(), 0) = priceList == null ? 0 : priceList.mNativeSupplierGroupId;
+            *InteropWrapper.GetAncillaryPriceListId(GetAncillaryInfo(), 0) = priceList == null ? 0 : priceList.mNativeId;
+            if (setType)
+                SetCostType(priceList == null ? AncillaryCostTypeEnum.NotSet : AncillaryCostTypeEnum.PriceList);
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Links the fabrication times table (table kind 2); with setType, the fabrication time
+        /// type follows.
+        /// </summary>
+        protected unsafe void SetFabricationTimesTable(FabricationTimesTableBase table, bool setType)
+        {
+            if (!Database.CanEditDB)
+                return;
+            *InteropWrapper.GetAncillaryTableId(GetAncillaryInfo(), 2) = table == null ? 0 : table.mNativeId;
+            if (setType)
+                SetFabricationTimeType(table == null ? AncillaryFabricationTimeTypeEnum.NotSet : AncillaryFabricationTimeTypeEnum.TimesTable);
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// Links the installation times table (table kind 3); with setType, the installation time
+        /// type follows.
+        /// </summary>
+        protected unsafe void SetInstallationTimesTable(InstallationTimesTableBase table, bool setType)
+        {
+            if (!Database.CanEditDB)
+                return;
+            *InteropWrapper.GetAncillaryTableId(GetAncillaryInfo(), 3) = table == null ? 0 : table.mNativeId;
+            if (setType)
+                SetInstallationTimeType(table == null ? AncillaryInstallationTimeTypeEnum.NotSet : AncillaryInstallationTimeTypeEnum.TimesTable);
+            GC.KeepAlive(this);
         }
 
         #endregion

@@ -11,6 +11,20 @@ public abstract class BaseSpecification : APIObject
 
 	public int Id => mNativeId;
 
+	/// <summary>
+	/// Indicates that the specification may be modified, when the user may edit the database.
+	/// </summary>
+	public virtual bool CanChange
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get
+		{
+			bool result = Database.CanEditDB;
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+
 	internal unsafe abstract SpecInfo* GetSpecInfo();
 
 	[return: MarshalAs(UnmanagedType.U1)]

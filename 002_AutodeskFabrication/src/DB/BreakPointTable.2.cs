@@ -642,6 +642,16 @@ namespace Autodesk.Fabrication.DB
 
         #endregion //PRIVATE MEMBER FUNCTIONS
 
+        /// <summary>
+        /// Gets the native table: the price list's for a price list, else the times table's.
+        /// </summary>
+        internal unsafe ApiDll.BreakpointTable* GetBreakPointTable()
+        {
+            ApiDll.BreakpointTable* table = ApiDll.getBreakPointTable((int)mBreakpointTableType, mPrimaryId, mSecondaryId);
+            GC.KeepAlive(this);
+            return table;
+        }
+
         #region PROTECTED MEMBER FUNCTIONS
 
         /// <summary>

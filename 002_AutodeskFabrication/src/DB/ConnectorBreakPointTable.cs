@@ -82,7 +82,75 @@ namespace Autodesk.Fabrication.DB
             return returnValue;
         }
 
+		/// <summary>
+		/// Sets the BreakPointTable value using the break point table integer value (not enumerator).
+		/// </summary>
+		/// <param name="columnIndex">The column index of the value to set</param>
+		/// <param name="rowIndex">The row index of the value to set</param>
+		/// <param name="value">The new value</param>
+		/// <returns>Status is ResultStatus.Failed without edit permission, on a table that cannot
+		/// change, or when columnIndex or rowIndex respectively are out of range.</returns>
+		public virtual DBOperationResult SetValue(int columnIndex, int rowIndex, double value)
+        {
+            var returnValue = new DBOperationResult();
+            returnValue.mStatus = ResultStatus.Failed;
+            if (!Database.CanEditDB)
+            {
+                returnValue.mMessage = APIStrings.EditDatabasePermission;
+                return returnValue;
+            }
+            if (!this.mCanChange)
+            {
+                returnValue.mMessage = APIStrings.Database_BreakPointTable_CannotChange;
+                return returnValue;
+            }
+            if (columnIndex >= 0 && columnIndex < this.ColumnCount)
+            {
+                if (rowIndex >= 0 && rowIndex < this.RowCount)
+                {
+                    unsafe
+                    {
+                        NativeBreakPointTable.SetValue(this.GetNativeInfo(), this.GetDrawType(columnIndex), rowIndex, value);
+                    }
+                    returnValue.mMessage = APIStrings.Database_BreakPointTable_SetValueSucceeded;
+                    returnValue.mStatus = ResultStatus.Succeeded;
+                    return returnValue;
+                }
+                returnValue.mMessage = APIStrings.RowIndexOutOfBounds;
+                return returnValue;
+            }
+            returnValue.mMessage = APIStrings.ColumnIndexOutOfBounds;
+            return returnValue;
+        }
+
+        /// <summary>
+        /// The stored value of the draw type in the row.
+        /// </summary>
+        internal unsafe double GetValueInternal(int drawType, int rowIndex)
+        {
+            return NativeBreakPointTable.GetValue(this.GetNativeInfo(), drawType, rowIndex);
+        }
+
 		#endregion
+
+        /// <summary>
+        /// Gets the number of rows in the break point table.
+        /// </summary>
+        public override unsafe int RowCount
+        {
+            get
+            {
+                return NativeBreakPointTable.GetRowCount(this.GetNativeInfo());
+            }
+        }
+
+        /// <summary>
+        /// The native record of the table's connector.
+        /// </summary>
+        internal unsafe ConnDef* GetNativeInfo()
+        {
+            return NativeMethods.GetConnectorInfo(this.mConnectorId);
+        }
 
 		/// <summary>
 		/// Adds a new row to the break point table. 

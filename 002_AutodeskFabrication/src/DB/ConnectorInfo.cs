@@ -147,19 +147,19 @@ namespace Autodesk.Fabrication.DB
 		/// <summary>
 		/// Maps each shape to its subclass. Any other shape throws.
 		/// </summary>
-		internal static ConnectorInfo Create(ConnectorType type, int nativeConnId)
+		internal static ConnectorInfo Create(ConnectorLibraryType type, int nativeConnId)
 		{
-			if (type == ConnectorType.Round)
+			if (type == ConnectorLibraryType.Round)
 			{
 				return new RoundConnectorInfo(nativeConnId);
 			}
 
-			if (type == ConnectorType.Rectangular)
+			if (type == ConnectorLibraryType.Rectangular)
 			{
 				return new RectangularConnectorInfo(nativeConnId);
 			}
 
-			if (type == ConnectorType.Oval)
+			if (type == ConnectorLibraryType.Oval)
 			{
 				return new OvalConnectorInfo(nativeConnId);
 			}
@@ -174,7 +174,7 @@ namespace Autodesk.Fabrication.DB
 		/// </summary>
 		internal static bool ValidateConnectorShapeAndDomain(ConnectorLibraryType shape, ConnectorDomainType domain)
 		{
-			if (shape == ConnectorLibraryType.Round || domain == ConnectorDomainType.Hvac)
+			if (shape == ConnectorLibraryType.Round || domain == ConnectorDomainType.HVAC)
 			{
 				return true;
 			}
@@ -205,6 +205,13 @@ namespace Autodesk.Fabrication.DB
 		protected override unsafe DbEntry* GetInfo()
 		{
 			return (DbEntry*)GetConnectorInfo();
+		}
+
+		internal unsafe ConnDef* GetConnectorInfo()
+		{
+			ConnDef* info = NativeMethods.GetConnectorInfo(mNativeId);
+			GC.KeepAlive(this);
+			return info;
 		}
 
 		/// <summary>

@@ -64,6 +64,16 @@ namespace Autodesk.Fabrication.DB
 
 		#region Internal methods
 
+		/// <summary>
+		/// The native record of this custom type.
+		/// </summary>
+		internal unsafe void* GetNativeInfo()
+		{
+			void* info = NativeMethods.GetServiceInfo(mNativeId);
+			GC.KeepAlive(this);
+			return info;
+		}
+
 		#endregion
 
 		#region Constructor     

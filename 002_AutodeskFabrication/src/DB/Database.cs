@@ -44,6 +44,180 @@ namespace Autodesk.Fabrication.DB
             }
         }
 
+        /// <summary>
+        /// List of all materials, each with its gauges.
+        /// </summary>
+        public static System.Collections.ObjectModel.ReadOnlyCollection<Material> Materials
+        {
+            get
+            {
+                // Filled from native data when empty, like ServiceTypes.
+                if (mMaterials.Count == 0)
+                {
+                    APIInternal.APIObjectFactory.TranslateNativeToManagedMaterialObjectCollection(ref mMaterials);
+                }
+                return mMaterials.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// List of all seams.
+        /// </summary>
+        public static System.Collections.ObjectModel.ReadOnlyCollection<SeamInfo> Seams
+        {
+            get
+            {
+                // Filled from native data when empty, like ServiceTypes.
+                if (mSeams.Count == 0)
+                {
+                    APIInternal.APIObjectFactory.TranslateNativeToManagedSeamObjectCollection(ref mSeams);
+                }
+                return mSeams.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// List of all connectors, each of the class of its shape.
+        /// </summary>
+        public static System.Collections.ObjectModel.ReadOnlyCollection<ConnectorInfo> Connectors
+        {
+            get
+            {
+                // Filled from native data when empty, like ServiceTypes.
+                if (mConnectors.Count == 0)
+                {
+                    APIInternal.APIObjectFactory.TranslateNativeToManagedConnectorObjectCollection(ref mConnectors);
+                }
+                return mConnectors.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// List of all supplier groups.
+        /// </summary>
+        public static System.Collections.ObjectModel.ReadOnlyCollection<SupplierGroup> SupplierGroups
+        {
+            get
+            {
+                // Filled from native data when empty, like ServiceTypes.
+                if (mSupplierGroups.Count == 0)
+                {
+                    APIInternal.APIObjectFactory.TranslateNativeToManagedSupplierGroupObjectCollection(ref mSupplierGroups);
+                }
+                return mSupplierGroups.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// List of all fabrication times tables.
+        /// </summary>
+        public static System.Collections.ObjectModel.ReadOnlyCollection<FabricationTimesTableBase> FabricationTimesTable
+        {
+            get
+            {
+                // Filled from native data when empty, like ServiceTypes.
+                if (mFabricationTimesTable.Count == 0)
+                {
+                    APIInternal.APIObjectFactory.TranslateNativeToManagedFabricationTimesTableObjectCollection(ref mFabricationTimesTable);
+                }
+                return mFabricationTimesTable.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// List of all installation times tables.
+        /// </summary>
+        public static System.Collections.ObjectModel.ReadOnlyCollection<InstallationTimesTableBase> InstallationTimesTable
+        {
+            get
+            {
+                // Filled from native data when empty, like ServiceTypes.
+                if (mInstallationTimesTable.Count == 0)
+                {
+                    APIInternal.APIObjectFactory.TranslateNativeToManagedInstallationTimesTableObjectCollection(ref mInstallationTimesTable);
+                }
+                return mInstallationTimesTable.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// List of all ancillaries, each of the class of its type.
+        /// </summary>
+        public static System.Collections.ObjectModel.ReadOnlyCollection<AncillaryBase> Ancillaries
+        {
+            get
+            {
+                // Filled from native data when empty, like ServiceTypes.
+                if (mAncillaries.Count == 0)
+                {
+                    APIInternal.APIObjectFactory.TranslateNativeToManagedAncillaryObjectCollection(ref mAncillaries);
+                }
+                return mAncillaries.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// List of all services.
+        /// </summary>
+        public static System.Collections.ObjectModel.ReadOnlyCollection<Service> Services
+        {
+            get
+            {
+                // Filled from native data when empty, like ServiceTypes.
+                if (mServices.Count == 0)
+                {
+                    APIInternal.APIObjectFactory.TranslateNativeToManagedServiceObjectCollection(ref mServices);
+                }
+                return mServices.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// List of all specifications.
+        /// </summary>
+        public static System.Collections.ObjectModel.ReadOnlyCollection<Specification> Specifications
+        {
+            get
+            {
+                // Filled from native data when empty, like ServiceTypes.
+                if (mSpecifications.Count == 0)
+                {
+                    APIInternal.APIObjectFactory.TranslateNativeToManagedSpecificationObjectCollection(ref mSpecifications);
+                }
+                return mSpecifications.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// List of all insulation specifications.
+        /// </summary>
+        public static System.Collections.ObjectModel.ReadOnlyCollection<InsulationSpecification> InsulationSpecifications
+        {
+            get
+            {
+                // Filled from native data when empty, like ServiceTypes.
+                if (mInsSpecifications.Count == 0)
+                {
+                    APIInternal.APIObjectFactory.TranslateNativeToManagedInsulationSpecificationObjectCollection(ref mInsSpecifications);
+                }
+                return mInsSpecifications.AsReadOnly();
+            }
+        }
+
+        /// <summary>
+        /// List of all service templates.
+        /// </summary>
+        public static System.Collections.ObjectModel.ReadOnlyCollection<ServiceTemplate> ServiceTemplates
+        {
+            get
+            {
+                // The templates the engine has beyond those listed are added, so one just added is
+                // listed too.
+                APIInternal.APIObjectFactory.TranslateNativeToManagedServiceTemplateObjectCollection(ref mServiceTemplates);
+                return mServiceTemplates.AsReadOnly();
+            }
+        }
+
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private static List<SupplierGroup> mSupplierGroups = new List<SupplierGroup>();
 
@@ -129,6 +303,82 @@ namespace Autodesk.Fabrication.DB
             return AddServiceTemplate(name, string.Empty);
         }
         
+        /// <summary>
+        /// Adds a new Service Template in the database.
+        /// Newly added services are in-memory and need a save for persistence.
+        /// </summary>
+        /// <param name="name">Name for the new service template.</param>
+        /// <param name="description">Description for the new service template.</param>
+        /// <returns>The result of the operation, with the new ServiceTemplate as its ReturnObject.</returns>
+        public static unsafe Autodesk.Fabrication.Results.DBOperationResult AddServiceTemplate(string name, string description)
+        {
+            Autodesk.Fabrication.Results.DBOperationResult result = new Autodesk.Fabrication.Results.DBOperationResult();
+            result.mStatus = Autodesk.Fabrication.Results.ResultStatus.Failed;
+
+            if (!CanEditServicesDB)
+            {
+                result.mMessage = "The operation requires Edit Service Database user permissions";
+                return result;
+            }
+
+            if (string.IsNullOrWhiteSpace(name))
+            {
+                result.mMessage = "The ServiceTemplate name cannot be null or empty";
+                return result;
+            }
+
+            using (APIInternal.NativeString nativeName = new APIInternal.NativeString(name))
+            using (APIInternal.NativeString nativeDescription = new APIInternal.NativeString(description))
+            {
+                uint id = FabAPI.AddServiceTemplate(nativeName.String, nativeDescription.String);
+                // The new template is listed once the list is read again.
+                foreach (ServiceTemplate template in ServiceTemplates)
+                {
+                    if (template.mNativeId == id)
+                    {
+                        result.mReturnObject = template;
+                    }
+                }
+            }
+
+            if (result.mReturnObject == null)
+            {
+                result.mMessage = "There was an error adding the ServiceTemplate to the database";
+                return result;
+            }
+
+            result.mMessage = "The ServiceTemplate was added to the database";
+            result.mStatus = Autodesk.Fabrication.Results.ResultStatus.Succeeded;
+            FabAPI.UpdateServices();
+            return result;
+        }
+
+        /// <summary>
+        /// Saves an area of the in-memory database to the native database; name is the area's
+        /// name in the messages.
+        /// </summary>
+        internal static unsafe Autodesk.Fabrication.Results.DBOperationResult SaveDBArea(int area, string name)
+        {
+            Autodesk.Fabrication.Results.DBOperationResult result = new Autodesk.Fabrication.Results.DBOperationResult();
+            result.mStatus = Autodesk.Fabrication.Results.ResultStatus.Failed;
+
+            if (!CanEditDB)
+            {
+                result.mMessage = APIStrings.EditDatabasePermission;
+                return result;
+            }
+
+            if (Module1.Database_Save(Module1.Database(), area) == 0)
+            {
+                result.mMessage = name + " could not be saved";
+                return result;
+            }
+
+            result.mMessage = name + " saved successfully";
+            result.mStatus = Autodesk.Fabrication.Results.ResultStatus.Succeeded;
+            return result;
+        }
+
         /// <summary>
         /// Save all the product costs to the native database. 
         /// <para>Price List Tables, Price Lists, Price Values</para></summary>

@@ -87,6 +87,13 @@ namespace Autodesk.Fabrication.DB
             return (DbEntry*)GetFacingInfo();
         }
 
+        internal unsafe FacingDef* GetFacingInfo()
+        {
+            FacingDef* info = NativeMethods.GetFacingInfo(mNativeId);
+            GC.KeepAlive(this);
+            return info;
+        }
+
         #endregion
 
         #region Internal constructor

@@ -114,6 +114,25 @@ namespace Autodesk.Fabrication.DB
 
         #endregion //INTERNAL MEMBER VARIABLES
 
+        #region PUBLIC MEMBER VARIABLES
+
+        /// <summary>
+        /// Gets the product entries of the times table.
+        /// </summary>
+        public System.Collections.ObjectModel.ReadOnlyCollection<ProductEntry> Products
+        {
+            get
+            {
+                if (mProducts.Count == 0)
+                    Autodesk.Fabrication.APIInternal.APIObjectFactory.TranslateNativeToManagedProductEntryObjectCollection(ref mProducts, mNativeId, true);
+                var returnValue = mProducts.AsReadOnly();
+                System.GC.KeepAlive(this);
+                return returnValue;
+            }
+        }
+
+        #endregion
+
         #region CONSTRUCTOR/DESTRUCTOR
 
         /// <summary>

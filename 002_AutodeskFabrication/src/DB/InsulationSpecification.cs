@@ -1,6 +1,8 @@
 using Autodesk.Fabrication.Results;
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Autodesk.Fabrication.APIInternal;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -54,6 +56,24 @@ public partial class InsulationSpecification : BaseSpecification
 		}
 	}
 
+	/// <summary>
+	/// The tables of the insulation specification, one a library, each with its entries.
+	/// </summary>
+	public ReadOnlyCollection<InsulationSpecificationTable> Tables
+	{
+		get
+		{
+			// Filled from native data when empty, like Database.ServiceTypes.
+			if (mTables.Count == 0)
+			{
+				APIObjectFactory.TranslateNativeToManagedInsulationSpecificationTableObjectCollection(ref mTables, this);
+			}
+			ReadOnlyCollection<InsulationSpecificationTable> result = mTables.AsReadOnly();
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+
 	public override bool CanChange
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -90,7 +110,7 @@ public partial class InsulationSpecification : BaseSpecification
 
 	public DBOperationResult AddTableEntry(InsulationSpecificationLibraryType library)
 	{
-		DBOperationResult result = default(DBOperationResult);
+		DBOperationResult result = new DBOperationResult();
 		result.mStatus = ResultStatus.Failed;
 		// Rejects values cast from integers that are not named library members before any change
 		// is made.
@@ -152,6 +172,43 @@ public partial class InsulationSpecification : BaseSpecification
 				base.Dispose(true);
 			}
 		}
+	}
+
+	internal override unsafe SpecInfo* GetSpecInfo()
+	{
+		SpecInfo* info = NativeMethods.GetSpecInfo(mNativeId, 1);
+		GC.KeepAlive(this);
+		return info;
+	}
+
+	/// <summary>
+	/// Deletes an entry of one of this specification's tables; later entries move down.
+	/// </summary>
+	internal unsafe DBOperationResult DeleteTableEntry(InsulationSpecificationTableEntry entry)
+	{
+		DBOperationResult result = new DBOperationResult();
+		result.mStatus = ResultStatus.Failed;
+		if (entry == null)
+		{
+			result.mMessage = "The table entry cannot be null";
+			return result;
+		}
+		if (!CanChange)
+		{
+			result.mMessage = "The insulation specification cannot be changed";
+			return result;
+		}
+		if (!mTables.Exists(table => table.mEntries.Contains(entry)))
+		{
+			result.mMessage = "The table entry is not in this insulation specification";
+			return result;
+		}
+		NativeMethods.DeleteSpecRow(GetSpecInfo(), entry.mNativeIndex);
+		ReindexEntriesAfterDelete(entry.mNativeIndex);
+		result.mMessage = "The table entry was successfully deleted";
+		result.mStatus = ResultStatus.Succeeded;
+		GC.KeepAlive(this);
+		return result;
 	}
 
 	/// <summary>

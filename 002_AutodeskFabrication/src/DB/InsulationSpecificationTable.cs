@@ -1,6 +1,7 @@
 using Autodesk.Fabrication.Results;
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 
@@ -28,11 +29,38 @@ public class InsulationSpecificationTable : IDisposable
 
 	public InsulationSpecificationLibraryType Library => mLibraryType;
 
+	public ReadOnlyCollection<InsulationSpecificationTableEntry> Entries
+	{
+		get
+		{
+			ReadOnlyCollection<InsulationSpecificationTableEntry> result = mEntries.AsReadOnly();
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+
+	/// <summary>
+	/// Adds an entry of this table's library, with no material and no gauge, after the others.
+	/// </summary>
+	internal unsafe DBOperationResult AddTableEntry()
+	{
+		DBOperationResult result = new DBOperationResult();
+		int index = NativeMethods.AddSpecRow(mSpec.GetSpecInfo(), (int)mLibraryType);
+		// Round and pipework entries take a single dimension, the others a long and a short side.
+		InsulationSpecificationTableEntry entry = InsulationSpecificationTableEntry.Create(index, mNativeId, InsulationSpecificationTableType.LongSideShortSide, mLibraryType, mSpec.CanChange);
+		mEntries.Add(entry);
+		result.mReturnObject = entry;
+		result.mMessage = "The table entry was successfully added";
+		result.mStatus = ResultStatus.Succeeded;
+		GC.KeepAlive(this);
+		return result;
+	}
+
 	public DBOperationResult DeleteTableEntry(InsulationSpecificationTableEntry entry)
 	{
 		// Starts as a failure so a table with no owning specification returns an error instead of
 		// an empty result.
-		DBOperationResult result = default(DBOperationResult);
+		DBOperationResult result = new DBOperationResult();
 		result.mStatus = ResultStatus.Failed;
 		result.mMessage = "Internal error occurred.";
 		InsulationSpecification insulationSpecification = mSpec;

@@ -385,6 +385,14 @@ namespace Autodesk.Fabrication.DB
 
 
         /// <summary>
+        /// The native entry at the index of the insulation specification.
+        /// </summary>
+        internal static unsafe SpecCauseEffect* GetNativeInfoById(int nativeIndex, int nativeSpecId)
+        {
+            return NativeMethods.GetSpecRow(nativeSpecId, nativeIndex, 1);
+        }
+
+        /// <summary>
         /// Gets the native object that contains the properties of this instance.
         /// </summary>
         internal unsafe SpecCauseEffect* GetNativeInfo()

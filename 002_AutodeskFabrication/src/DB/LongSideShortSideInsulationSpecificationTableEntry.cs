@@ -15,7 +15,7 @@ public class LongSideShortSideInsulationSpecificationTableEntry : InsulationSpec
 	/// </summary>
 	public unsafe DBOperationResult SetLongSideShortSide(double longSide, double shortSide)
 	{
-		DBOperationResult result = default(DBOperationResult);
+		DBOperationResult result = new DBOperationResult();
 		result.mStatus = ResultStatus.Failed;
 		if (!mCanChange)
 		{

@@ -68,5 +68,10 @@ namespace Autodesk.Fabrication.DB
             result.mStatus = ResultStatus.Succeeded;
             return result;
         }
+
+        internal LongSideShortSideSpecificationTableEntry(int nativeIndex, int nativeSpecId, bool canChange)
+            : base(nativeIndex, nativeSpecId, canChange)
+        {
+        }
     }
 }

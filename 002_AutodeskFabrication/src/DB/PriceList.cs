@@ -20,6 +20,25 @@ namespace Autodesk.Fabrication.DB
 
         #endregion //INTERNAL MEMBER VARIABLES
 
+        #region PUBLIC MEMBER VARIABLES
+
+        /// <summary>
+        /// Gets the product entries of the price list.
+        /// </summary>
+        public System.Collections.ObjectModel.ReadOnlyCollection<ProductEntry> Products
+        {
+            get
+            {
+                if (mProducts.Count == 0)
+                    Autodesk.Fabrication.APIInternal.APIObjectFactory.TranslateNativeToManagedProductEntryObjectCollection(ref mProducts, this);
+                var returnValue = mProducts.AsReadOnly();
+                System.GC.KeepAlive(this);
+                return returnValue;
+            }
+        }
+
+        #endregion
+
         #region CONSTRUCTOR/DESTRUCTOR
 
         /// <summary>

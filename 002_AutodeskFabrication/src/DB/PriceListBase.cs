@@ -67,6 +67,16 @@ namespace Autodesk.Fabrication.DB
             return resultList;
         }
 
+        /// <summary>
+        /// Gets the native supplier group of the price list
+        /// </summary>
+        internal unsafe ApiDll.SupplierGroup* GetSupplierInfo()
+        {
+            var supplierGroup = ApiDll.getSupplierGroup(mNativeSupplierGroupId);
+            GC.KeepAlive(this);
+            return supplierGroup;
+        }
+
         #endregion //INTERNAL MEMBER FUNCTIONS
 
         #region PROTECTED MEMBER FUNCTIONS

@@ -26,6 +26,23 @@ namespace Autodesk.Fabrication.DB
       static bool mProductDefinitionsLoaded = false;
       #endregion
 
+      /// <summary>
+      /// The product definitions of the product database.
+      /// </summary>
+      public static System.Collections.ObjectModel.ReadOnlyCollection<ProductDefinition> ProductDefinitions
+      {
+          get
+          {
+              // Loaded from native data once, and again after Clear.
+              if (!mProductDefinitionsLoaded)
+              {
+                  APIObjectFactory.TranslateNativeToManagedProductDefinitionObjectCollection(ref mProductDefinitions);
+                  mProductDefinitionsLoaded = true;
+              }
+              return mProductDefinitions.AsReadOnly();
+          }
+      }
+
 #region METHODS
 
         public static unsafe string LookUpSupplierId(string databaseId, int supplierId)
@@ -165,6 +182,7 @@ namespace Autodesk.Fabrication.DB
             CleanCollection<ProductSupplier>(mSuppliers);
             CleanCollection<ProductDefinition>(mProductDefinitions);
             CleanCollection<ProductGroup>(mProductGroups);
+            mProductDefinitionsLoaded = false;
         }
 
         private static void CleanCollection<T>(List<T> collection)

@@ -243,6 +243,18 @@ namespace Autodesk.Fabrication.DB
             }
         }
 
+        /// <summary>
+        /// Writes the value to the field of this definition (see InstallType for the fields).
+        /// </summary>
+        internal unsafe void AddGroupValue(string value, int field)
+        {
+            using (Autodesk.Fabrication.APIInternal.NativeString nativeValue = new Autodesk.Fabrication.APIInternal.NativeString(value))
+            {
+                FabProduct.SetGroupValue(FabricationObject.ProductDb(), field, mNativeId + 1, nativeValue.String);
+            }
+            GC.KeepAlive(this);
+        }
+
         protected override void ReleaseManagedResources()
         {
         }

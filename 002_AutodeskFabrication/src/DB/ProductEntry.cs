@@ -289,6 +289,18 @@ namespace Autodesk.Fabrication.DB
         #endregion
 
         /// <summary>
+        /// Gets the native product entry, of the price list or of the times table.
+        /// </summary>
+        internal unsafe global::ProductEntry* GetProductEntry()
+        {
+            global::ProductEntry* Entry = mIsPriceList
+                ? NativeMethods.APIPriceListGetProductEntry(mSupplierGroupId, mPriceListId, mEntryIndex)
+                : NativeMethods.APITimesTableGetProductEntry(mTimesTableId, mEntryIndex, mIsInstallTable ? 1 : 0);
+            GC.KeepAlive(this);
+            return Entry;
+        }
+
+        /// <summary>
         /// Sets the product entry date to the given day, month and year values, which need not form a valid date.
         /// </summary>
         /// <param name="days">The date DD value.</param>

@@ -89,6 +89,21 @@ namespace Autodesk.Fabrication.DB
          }
       }
 
+      /// <summary>
+      /// Passes the seam's native record to the base class as its generic DbEntry view.
+      /// </summary>
+      protected override unsafe DbEntry* GetInfo()
+      {
+         return (DbEntry*)GetSeamInfo();
+      }
+
+      internal unsafe SeamDef* GetSeamInfo()
+      {
+         SeamDef* info = NativeMethods.GetSeamInfo(mNativeId);
+         GC.KeepAlive(this);
+         return info;
+      }
+
       protected override void ReleaseManagedResources()
       {
       }

@@ -46,6 +46,22 @@ namespace Autodesk.Fabrication.DB
 		/// </summary>
 		public Int32 Id{ get { return mNativeId; }}
 
+		/// <summary>
+		/// The ServiceButtonItems of the ServiceButton.
+		/// </summary>
+		public System.Collections.ObjectModel.ReadOnlyCollection<ServiceButtonItem> ServiceButtonItems
+		{
+			get
+			{
+				// The items the engine has beyond those listed are added, so an item just added is
+				// listed too.
+				Autodesk.Fabrication.APIInternal.APIObjectFactory.TranslateNativeToManagedServiceButtonItemObjectCollection(ref mServiceButtonItems, mServiceTemplateId, mServiceButtonTabId, mNativeId);
+				var value = mServiceButtonItems.AsReadOnly();
+				GC.KeepAlive(this);
+				return value;
+			}
+		}
+
 		#endregion
 		#region Public methods
 
@@ -95,6 +111,37 @@ namespace Autodesk.Fabrication.DB
 		#endregion
 
 		#region Internal methods
+
+		internal unsafe ServiceButtonDef* GetNativeInfo()
+		{
+			ServiceButtonDef* info = FabAPI.GetServiceButton(mServiceTemplateId, mServiceButtonTabId, mNativeId);
+			GC.KeepAlive(this);
+			return info;
+		}
+
+		/// <summary>
+		/// Adds the item to the button, then refreshes the services and the new item's cache as
+		/// asked; the new ServiceButtonItem is the ReturnObject.
+		/// </summary>
+		internal unsafe DBOperationResult AddServiceButtonItemInternal(string itmPath, ServiceTemplateCondition condition, bool updateServices, bool reloadCache)
+		{
+			DBOperationResult result = new DBOperationResult();
+			using (Autodesk.Fabrication.APIInternal.NativeString nativePath = new Autodesk.Fabrication.APIInternal.NativeString(itmPath))
+			{
+				FabAPI.ServiceButton_AddItem(GetNativeInfo(), nativePath.String, condition == null ? -1 : condition.mNativeId);
+			}
+			var items = ServiceButtonItems;
+			ServiceButtonItem item = items[items.Count - 1];
+			if (updateServices)
+				FabAPI.UpdateServices();
+			if (reloadCache)
+				item.ReloadCache();
+			result.mReturnObject = item;
+			result.mMessage = "The ServiceButtonItem was added to the ServiceButton";
+			result.mStatus = ResultStatus.Succeeded;
+			GC.KeepAlive(this);
+			return result;
+		}
 
 		#endregion
 		

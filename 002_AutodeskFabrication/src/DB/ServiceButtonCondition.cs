@@ -8,7 +8,7 @@ namespace Autodesk.Fabrication.DB
 	/// Wraps a pointer into native cached data; disposing only clears the pointer and never frees
 	/// the memory it points to.
 	/// </summary>
-	public class ServiceButtonCondition : DB.APIObject
+	public class ServiceButtonCondition : APIObject
 	{
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]

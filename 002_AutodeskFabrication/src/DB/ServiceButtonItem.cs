@@ -14,6 +14,7 @@ using Autodesk.Fabrication.DB;
 using Autodesk.Fabrication.Interface;
 using Autodesk.Fabrication.Exceptions;
 
+using Autodesk.Fabrication.APIInternal;
 using Autodesk.Fabrication.APIInternal.SdkLog;
 
 namespace Autodesk.Fabrication.DB
@@ -66,6 +67,39 @@ namespace Autodesk.Fabrication.DB
 		#endregion
 
 		#region Internal methods
+
+		internal unsafe ServiceButtonItemDef* GetNativeInfo()
+		{
+			ServiceButtonItemDef* info = FabAPI.GetServiceButtonItem(mServiceTemplateId, mServiceTabId, mServiceButtonId, mNativeIndex);
+			GC.KeepAlive(this);
+			return info;
+		}
+
+		/// <summary>
+		/// Stores the path, then refreshes the services when asked.
+		/// </summary>
+		internal unsafe void SetItemPathInternal(string itmPath, bool updateServices)
+		{
+			using (NativeString nativePath = new NativeString(itmPath))
+			{
+				FabAPI.ServiceButtonItem_SetPath(GetNativeInfo(), nativePath.String);
+			}
+			if (updateServices)
+				FabAPI.UpdateServices();
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Reads the stored path, reloading the item's services cache first when asked.
+		/// </summary>
+		internal unsafe string GetItemPathInternal(bool reloadCache)
+		{
+			if (reloadCache)
+				ReloadCache();
+			string path = new string(FabAPI.ServiceButtonItem_GetPath(GetNativeInfo()));
+			GC.KeepAlive(this);
+			return path;
+		}
 		#endregion
 		
 		#region Constructor

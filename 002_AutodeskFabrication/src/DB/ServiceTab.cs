@@ -41,10 +41,39 @@ namespace Autodesk.Fabrication.DB
 		/// </summary>
 		public Int32 Id { get { return mNativeId; } }
 
+		/// <summary>
+		/// The name of the ServiceTab.
+		/// </summary>
+		public unsafe string Name
+		{
+			get
+			{
+				string name = new string(FabAPI.ServiceTab_GetName(GetNativeInfo()));
+				GC.KeepAlive(this);
+				return name;
+			}
+		}
+
+		/// <summary>
+		/// The ServiceButtons of the ServiceTab.
+		/// </summary>
+		public System.Collections.ObjectModel.ReadOnlyCollection<ServiceButton> ServiceButtons
+		{
+			get
+			{
+				// Filled from native data when empty, like Database.ServiceTypes.
+				if (mServiceButtons.Count == 0)
+					Autodesk.Fabrication.APIInternal.APIObjectFactory.TranslateNativeToManagedServiceButtonObjectCollection(ref mServiceButtons, mServiceTemplateId, mNativeId);
+				var value = mServiceButtons.AsReadOnly();
+				GC.KeepAlive(this);
+				return value;
+			}
+		}
+
         /// <summary>
         /// Allows you to include the ServiceTab in a service filter when you are using the *Fill methods
         /// </summary>
-        public bool IsExcludedFromFill
+        public unsafe bool IsExcludedFromFill
         {
             get
             {
@@ -77,6 +106,13 @@ namespace Autodesk.Fabrication.DB
 		#endregion
 
 		#region Internal methods
+
+		internal unsafe ServiceTabDef* GetNativeInfo()
+		{
+			ServiceTabDef* info = FabAPI.GetServiceTab(mServiceTemplateId, mNativeId);
+			GC.KeepAlive(this);
+			return info;
+		}
 
 		#endregion
 		

@@ -42,6 +42,22 @@ namespace Autodesk.Fabrication.DB
 		/// </summary>
 		public Int32 Id{ get { return (Int32)mNativeId; }}
 
+		/// <summary>
+		/// The ServiceTabs of the ServiceTemplate.
+		/// </summary>
+		public System.Collections.ObjectModel.ReadOnlyCollection<ServiceTab> ServiceTabs
+		{
+			get
+			{
+				// The tabs the engine has beyond those listed are added, so a tab just added is
+				// found.
+				APIObjectFactory.TranslateNativeToManagedServiceTabObjectCollection(ref mServiceTabs, mNativeId);
+				var value = mServiceTabs.AsReadOnly();
+				GC.KeepAlive(this);
+				return value;
+			}
+		}
+
 		#endregion
 		#region Public methods  
 
@@ -50,7 +66,7 @@ namespace Autodesk.Fabrication.DB
         /// </summary>
         /// <param name="name">The name for the ServiceTab</param>
         /// <returns>The DBOperationResult for this operation</returns>
-        public DBOperationResult AddServiceTab(string name)
+        public unsafe DBOperationResult AddServiceTab(string name)
         {
             DBOperationResult operationResult = new DBOperationResult();
             operationResult.mStatus = ResultStatus.Failed;
@@ -146,6 +162,13 @@ namespace Autodesk.Fabrication.DB
 		#endregion
 
 		#region Internal methods
+
+		internal unsafe ServiceTemplateDef* GetNativeInfo()
+		{
+			ServiceTemplateDef* info = FabAPI.GetServiceTemplate(mNativeId);
+			GC.KeepAlive(this);
+			return info;
+		}
 
 		#endregion
 		

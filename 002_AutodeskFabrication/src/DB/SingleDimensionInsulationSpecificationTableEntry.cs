@@ -12,7 +12,7 @@ public class SingleDimensionInsulationSpecificationTableEntry : InsulationSpecif
 	/// </summary>
 	public unsafe DBOperationResult SetSize(double value)
 	{
-		DBOperationResult result = default(DBOperationResult);
+		DBOperationResult result = new DBOperationResult();
 		result.mStatus = ResultStatus.Failed;
 		if (!mCanChange)
 		{

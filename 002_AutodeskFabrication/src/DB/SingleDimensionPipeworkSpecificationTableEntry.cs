@@ -110,5 +110,10 @@ namespace Autodesk.Fabrication.DB
             return result;
         }
         #endregion
+
+        internal SingleDimensionPipeworkSpecificationTableEntry(int nativeIndex, int nativeSpecId, bool canChange)
+            : base(nativeIndex, nativeSpecId, canChange)
+        {
+        }
     }
 }

@@ -47,5 +47,9 @@ namespace Autodesk.Fabrication.DB
             return result;
         }
 
+        internal SingleDimensionSpecificationTableEntry(int nativeIndex, int nativeSpecId, bool canChange)
+            : base(nativeIndex, nativeSpecId, canChange)
+        {
+        }
     }
 }

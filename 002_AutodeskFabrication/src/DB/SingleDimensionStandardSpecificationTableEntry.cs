@@ -24,5 +24,10 @@ namespace Autodesk.Fabrication.DB
             // this entry type.
             return SetGaugeInternal(gauge);
         }
+
+        internal SingleDimensionStandardSpecificationTableEntry(int nativeIndex, int nativeSpecId, bool canChange)
+            : base(nativeIndex, nativeSpecId, canChange)
+        {
+        }
     }
 }

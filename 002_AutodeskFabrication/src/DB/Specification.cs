@@ -1,6 +1,8 @@
 using Autodesk.Fabrication.Results;
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Autodesk.Fabrication.APIInternal;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -57,6 +59,24 @@ public class Specification : BaseSpecification
 		}
 	}
 
+	/// <summary>
+	/// The tables of the specification, each with its entries.
+	/// </summary>
+	public ReadOnlyCollection<SpecificationTable> Tables
+	{
+		get
+		{
+			// Filled from native data when empty, like Database.ServiceTypes.
+			if (mTables.Count == 0)
+			{
+				APIObjectFactory.TranslateNativeToManagedSpecificationTableObjectCollection(ref mTables, this);
+			}
+			ReadOnlyCollection<SpecificationTable> result = mTables.AsReadOnly();
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+
 	public override bool CanChange
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -88,6 +108,43 @@ public class Specification : BaseSpecification
 				base.Dispose(true);
 			}
 		}
+	}
+
+	internal override unsafe SpecInfo* GetSpecInfo()
+	{
+		SpecInfo* info = NativeMethods.GetSpecInfo(mNativeId, 0);
+		GC.KeepAlive(this);
+		return info;
+	}
+
+	/// <summary>
+	/// Deletes an entry of one of this specification's tables; later entries move down.
+	/// </summary>
+	internal unsafe DBOperationResult DeleteTableEntry(SpecificationTableEntry entry)
+	{
+		DBOperationResult result = new DBOperationResult();
+		result.mStatus = ResultStatus.Failed;
+		if (entry == null)
+		{
+			result.mMessage = "The table entry cannot be null";
+			return result;
+		}
+		if (!CanChange)
+		{
+			result.mMessage = "The specification cannot be changed";
+			return result;
+		}
+		if (!mTables.Exists(table => table.mEntries.Contains(entry)))
+		{
+			result.mMessage = "The table entry is not in this specification";
+			return result;
+		}
+		NativeMethods.DeleteSpecRow(GetSpecInfo(), entry.mNativeIndex);
+		ReindexEntriesAfterDelete(entry.mNativeIndex);
+		result.mMessage = "The table entry was successfully deleted";
+		result.mStatus = ResultStatus.Succeeded;
+		GC.KeepAlive(this);
+		return result;
 	}
 
 	internal static ConnectorDomainType GetDomainFromLibrary(SpecificationLibraryType library)

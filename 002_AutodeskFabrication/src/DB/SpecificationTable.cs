@@ -54,13 +54,37 @@ public partial class SpecificationTable : IDisposable
 
 	public SpecificationLibraryType Library => mLibraryType;
 
+	public ReadOnlyCollection<SpecificationTableEntry> Entries
+	{
+		get
+		{
+			ReadOnlyCollection<SpecificationTableEntry> result = mEntries.AsReadOnly();
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+
+	/// <summary>
+	/// Indicates that the table may be modified, as its specification may.
+	/// </summary>
+	public bool CanChange
+	{
+		[return: MarshalAs(UnmanagedType.U1)]
+		get
+		{
+			bool result = mSpec != null && mSpec.CanChange;
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+
 	public SpecificationValidForType ValidFor => mValidForType;
 
 	public DBOperationResult DeleteTableEntry(SpecificationTableEntry entry)
 	{
 		// Starts as a failure so a table detached from its specification reports an error rather
 		// than a default success.
-		DBOperationResult result = default(DBOperationResult);
+		DBOperationResult result = new DBOperationResult();
 		result.mStatus = ResultStatus.Failed;
 		result.mMessage = "An internal error occured";
 		Specification specification = mSpec;

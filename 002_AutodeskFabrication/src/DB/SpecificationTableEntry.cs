@@ -512,6 +512,28 @@ namespace Autodesk.Fabrication.DB
       #region Native Helpers
 
       /// <summary>
+      /// The native entry at the index of the specification.
+      /// </summary>
+      internal static unsafe SpecCauseEffect* GetNativeInfoById( int nativeIndex, int nativeSpecId )
+      {
+         return NativeMethods.GetSpecRow( nativeSpecId, nativeIndex, 0 );
+      }
+
+      /// <summary>
+      /// None and NotUsed suit every library; another connector suits one when its shape goes
+      /// with the library's domain.
+      /// </summary>
+      private static bool IsValidConnector( ConnectorInfo connector, SpecificationLibraryType library )
+      {
+         if ( connector.mIsNone || connector.IsNotUsed )
+            return true;
+
+         ConnectorLibraryType shape = connector is RoundConnectorInfo ? ConnectorLibraryType.Round
+            : connector is OvalConnectorInfo ? ConnectorLibraryType.Oval : ConnectorLibraryType.Rectangular;
+         return ConnectorInfo.ValidateConnectorShapeAndDomain( shape, Specification.GetDomainFromLibrary( library ) );
+      }
+
+      /// <summary>
       /// The pointer is looked up again on every call from the stored index and spec id. KeepAlive
       /// stops this object being finalized before the lookup that uses its fields has finished.
       /// </summary>

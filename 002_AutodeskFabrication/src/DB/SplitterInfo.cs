@@ -97,6 +97,13 @@ namespace Autodesk.Fabrication.DB
 
         #endregion APIManagedObject members
 
+        internal unsafe SplitterDef* GetSplitterInfo()
+        {
+            SplitterDef* info = NativeMethods.GetSplitterInfo(mNativeId);
+            System.GC.KeepAlive(this);
+            return info;
+        }
+
         #region Constructors
 
         internal SplitterInfo(int nativeSplitterId)

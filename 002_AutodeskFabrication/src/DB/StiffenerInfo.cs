@@ -96,6 +96,13 @@ namespace Autodesk.Fabrication.DB
 
         #endregion APIManagedObject members
 
+        internal unsafe StiffenerDef* GetStiffenerInfo()
+        {
+            StiffenerDef* info = NativeMethods.GetStiffenerInfo(mNativeId);
+            System.GC.KeepAlive(this);
+            return info;
+        }
+
         #region Constructors
 
         internal StiffenerInfo(int nativeStiffenerId)

@@ -19,6 +19,23 @@ namespace Autodesk.Fabrication.DB
             get { return mSupplierGroupDiscounts; }
         }
 
+        /// <summary>
+        /// The price lists of the group, each of the form of its native type.
+        /// </summary>
+        public System.Collections.ObjectModel.ReadOnlyCollection<PriceListBase> PriceLists
+        {
+            get
+            {
+                // Filled from native data when empty, through CreateManagedPriceList.
+                if (mPriceLists.Count == 0)
+                    APIObjectFactory.TranslateNativeToManagedPriceListObjectCollection(ref mPriceLists, this);
+
+                var returnValue = mPriceLists.AsReadOnly();
+                GC.KeepAlive(this);
+                return returnValue;
+            }
+        }
+
 
         #endregion
 
