@@ -17,6 +17,11 @@ namespace FabricationCore.Internal
         public int Domain { get; set; }
 
         /// <summary>
+        /// The end geometry: a ConnectorEndGeometryType of the shape's class (0, Standard, when absent).
+        /// </summary>
+        public int EndType { get; set; }
+
+        /// <summary>
         /// The breakpoint table: each row's values by draw type.
         /// </summary>
         public List<Dictionary<int, double>> Rows { get; set; } = new List<Dictionary<int, double>>();
@@ -35,6 +40,7 @@ internal static unsafe partial class NativeMethods
     internal static int GetConnectorCount() => Engine.Config.Connectors.Count;
     internal static int GetConnectorId(int index) => Engine.Config.Connectors[index].Id;
     internal static int GetConnectorShape(int id) => Engine.Find(Engine.Config.Connectors, c => c.Id, id)?.Shape ?? 0;
+    internal static int GetConnectorEndType(int id) => Engine.Find(Engine.Config.Connectors, c => c.Id, id)?.EndType ?? 0;
 
     internal static ConnDef* GetConnectorInfo(int id)
     {

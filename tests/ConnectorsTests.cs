@@ -21,9 +21,44 @@ namespace Tests
                 c => Assert.IsType<RectangularConnectorInfo>(c),
                 c => Assert.IsType<RoundConnectorInfo>(c),
                 c => Assert.IsType<OvalConnectorInfo>(c),
-                c => Assert.IsType<RoundConnectorInfo>(c));
+                c => Assert.IsType<RoundConnectorInfo>(c),
+                c => Assert.IsType<RectangularConnectorInfo>(c),
+                c => Assert.IsType<RectangularConnectorInfo>(c));
             Assert.True(Database.Connectors[0].CanChange);
-            Assert.Null(Database.Connectors[0].BreakPointTable);
+        }
+
+        [Fact]
+        public void EachEndGeometryGetsItsOwnTable()
+        {
+            Sample.Load();
+
+            Assert.IsType<RectangularConnectorBreakPointTable>(Database.Connectors[0].BreakPointTable);
+            Assert.IsType<RoundConnectorBreakPointTable>(Database.Connectors[1].BreakPointTable);
+            Assert.Same(Database.Connectors[1].BreakPointTable, Database.Connectors[1].BreakPointTable);
+            var hexEnd = Assert.IsType<RoundHexEndConnectorBreakPointTable>(Database.Connectors[3].BreakPointTable);
+            Assert.Equal(4.0, hexEnd.GetValue(RoundHexEndConnectorBreakPointTable.BreakPointValueType.HexOffset, 0).ReturnObject);
+            Assert.IsType<RectangularStepDownConnectorBreakPointTable>(Database.Connectors[4].BreakPointTable);
+            var plate = Assert.IsType<RectangularCouplingPlateConnectorBreakPointTable>(Database.Connectors[5].BreakPointTable);
+            Assert.Equal(RectangularCouplingPlateConnectorBreakPointTable.SidesType.Horizontal,
+                plate.GetValue(RectangularCouplingPlateConnectorBreakPointTable.BreakPointValueType.Sides, 0).ReturnObject);
+        }
+
+        [Fact]
+        public void RoundAndRectangularTablesReadAndSetValues()
+        {
+            Sample.Load();
+            var round = (RoundConnectorBreakPointTable)Database.Connectors[1].BreakPointTable;
+            var rectangular = (RectangularConnectorBreakPointTable)Database.Connectors[0].BreakPointTable;
+
+            Assert.Equal(30.0, round.GetValue(RoundConnectorBreakPointTable.BreakPointValueType.Extension, 0).ReturnObject);
+            Assert.Equal(ResultStatus.Succeeded, round.SetValue(RoundConnectorBreakPointTable.BreakPointValueType.BodySetBack, 0, 8).Status);
+            Assert.Equal(8.0, round.GetValue(5, 0).ReturnObject);
+
+            Assert.Equal(30.0, rectangular.GetValue(RectangularConnectorBreakPointTable.BreakPointValueType.Line4, 0).ReturnObject);
+            Assert.Equal(ResultStatus.Succeeded, rectangular.SetValue(RectangularConnectorBreakPointTable.BreakPointValueType.Gasket, 0, 9).Status);
+            Assert.Equal(9.0, rectangular.GetValue(2, 0).ReturnObject);
+            Assert.Equal("The row index is outside the bounds of the table",
+                rectangular.GetValue(RectangularConnectorBreakPointTable.BreakPointValueType.LongSide, 1).Message);
         }
 
         [Fact]

@@ -35,6 +35,33 @@ namespace Autodesk.Fabrication.DB
 		}
 
 		/// <summary>
+		/// The table of the connector's end geometry, built on first access and then reused until
+		/// ReleaseBreakPointTable clears it.
+		/// </summary>
+		public override ConnectorBreakPointTable BreakPointTable
+		{
+			get
+			{
+				if (mBreakPointTable == null)
+				{
+					switch ((ConnectorEndGeometryType)NativeMethods.GetConnectorEndType(mNativeId))
+					{
+						case ConnectorEndGeometryType.StepDown:
+							mBreakPointTable = new RectangularStepDownConnectorBreakPointTable(mNativeId, CanChange);
+							break;
+						case ConnectorEndGeometryType.CouplingPlate:
+							mBreakPointTable = new RectangularCouplingPlateConnectorBreakPointTable(mNativeId, CanChange);
+							break;
+						default:
+							mBreakPointTable = new RectangularConnectorBreakPointTable(mNativeId, CanChange);
+							break;
+					}
+				}
+				return mBreakPointTable;
+			}
+		}
+
+		/// <summary>
 		/// Created only through ConnectorInfo.Create for the Rectangular shape.
 		/// </summary>
 		internal RectangularConnectorInfo(int nativeConnId) : base(nativeConnId) { }

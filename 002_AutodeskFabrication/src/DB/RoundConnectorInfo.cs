@@ -67,6 +67,29 @@ namespace Autodesk.Fabrication.DB
 		}
 
 		/// <summary>
+		/// The table of the connector's end geometry, built on first access and then reused until
+		/// ReleaseBreakPointTable clears it.
+		/// </summary>
+		public override ConnectorBreakPointTable BreakPointTable
+		{
+			get
+			{
+				if (mBreakPointTable == null)
+				{
+					if ((ConnectorEndGeometryType)NativeMethods.GetConnectorEndType(mNativeId) == ConnectorEndGeometryType.HexEnd)
+					{
+						mBreakPointTable = new RoundHexEndConnectorBreakPointTable(mNativeId, CanChange);
+					}
+					else
+					{
+						mBreakPointTable = new RoundConnectorBreakPointTable(mNativeId, CanChange);
+					}
+				}
+				return mBreakPointTable;
+			}
+		}
+
+		/// <summary>
 		/// Type and native id checks are left to ConnectorInfo.Create and the base constructor.
 		/// </summary>
 		internal RoundConnectorInfo(int nativeConnId) : base(nativeConnId) { }
