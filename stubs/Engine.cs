@@ -55,6 +55,8 @@ namespace FabricationCore.Internal
             if (Engine.ConfigFile == null)
                 return false;
             Engine.ItemFolders = Engine.Config.ScanItemFolders(Engine.ConfigFile);
+            // The API's cached folders belong to the folders loaded before.
+            Autodesk.Fabrication.Content.ItemFolders.Clear();
             return true;
         }
 

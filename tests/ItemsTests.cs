@@ -176,5 +176,20 @@ namespace Tests
             }
             Assert.Equal(2, Assert.Single(ItemFolders.Folders).mSubFolders.Count);
         }
+
+        [Fact]
+        public void ItemFoldersFollowTheConfigurationTheHostLoads()
+        {
+            Assert.Equal(2, Assert.Single(ItemFolders.Folders).mSubFolders.Count);
+            string other = Sample.Copy();
+            Directory.Delete(Path.Combine(other, "Items", "Pipework"), true);
+
+            Assert.True(DBLoader.LoadConfig(other));
+            Assert.True(DBLoader.LoadItemFolders());
+
+            Autodesk.Fabrication.Content.ItemFolder items = Assert.Single(ItemFolders.Folders);
+            Assert.Equal(Path.Combine(other, "Items"), items.Directory);
+            Assert.Equal(new[] { "Ductwork" }, items.mSubFolders.Select(f => Path.GetFileName(f.Directory)));
+        }
     }
 }

@@ -55,6 +55,21 @@ namespace Tests
         }
 
         [Fact]
+        public void ReloadListsTheDefinitionsAddedToTheFile()
+        {
+            string folder = Sample.Load();
+            Assert.Equal(2, ProductDatabase.ProductDefinitions.Count);
+            string file = Path.Combine(folder, "config.json");
+            JsonNode config = JsonNode.Parse(File.ReadAllText(file));
+            config["ProductDatabase"]["Definitions"].AsArray().Add(JsonNode.Parse("{ \"Id\": \"DB-003\", \"Fields\": { \"3\": \"Check Valve\" } }"));
+            File.WriteAllText(file, config.ToJsonString());
+
+            Assert.Equal(ResultStatus.Succeeded, ProductDatabase.Reload().Status);
+
+            Assert.Equal(new[] { "Gate Valve", "Ball Valve", "Check Valve" }, ProductDatabase.ProductDefinitions.Select(d => d.ProductName));
+        }
+
+        [Fact]
         public void SaveRefusals()
         {
             string folder = Sample.Load();

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text.Json.Nodes;
-using Autodesk.Fabrication.Content;
 using Autodesk.Fabrication.DB;
 using FabricationCore.Internal;
 
@@ -46,7 +45,6 @@ namespace Tests
             DBLoader.LoadJob(Path.Combine(folder, "job.json"));
             DBLoader.LoadItemFolders();
             // The API's cached lists belong to the configuration loaded before.
-            ItemFolders.Clear();
             Database.Clear();
             ProductDatabase.Clear();
             return folder;

@@ -33,7 +33,7 @@ namespace Autodesk.Fabrication.DB
       {
           get
           {
-              // Loaded from native data once, and again after Clear.
+              // Loaded from native data once, and again after Clear, Reload or CreateProductGroup.
               if (!mProductDefinitionsLoaded)
               {
                   APIObjectFactory.TranslateNativeToManagedProductDefinitionObjectCollection(ref mProductDefinitions);
@@ -90,6 +90,9 @@ namespace Autodesk.Fabrication.DB
                 {
                     createResult.mStatus = ResultStatus.Succeeded;
                     createResult.mMessage = "The product group was added successfully";
+                    // The next read of ProductDefinitions gives the updated collection.
+                    CleanCollection<ProductDefinition>(mProductDefinitions);
+                    mProductDefinitionsLoaded = false;
                 }
                 else
                 {
@@ -170,6 +173,9 @@ namespace Autodesk.Fabrication.DB
             {
                 saveResult.mStatus = ResultStatus.Succeeded;
                 saveResult.mMessage = "The product database was reloaded successfully";
+                // The next read of ProductDefinitions lists the reloaded definitions.
+                CleanCollection<ProductDefinition>(mProductDefinitions);
+                mProductDefinitionsLoaded = false;
             }
 
             return saveResult;
