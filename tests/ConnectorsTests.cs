@@ -41,6 +41,11 @@ namespace Tests
             var plate = Assert.IsType<RectangularCouplingPlateConnectorBreakPointTable>(Database.Connectors[5].BreakPointTable);
             Assert.Equal(RectangularCouplingPlateConnectorBreakPointTable.SidesType.Horizontal,
                 plate.GetValue(RectangularCouplingPlateConnectorBreakPointTable.BreakPointValueType.Sides, 0).ReturnObject);
+
+            Sample.LoadWith();
+            plate = (RectangularCouplingPlateConnectorBreakPointTable)Database.Connectors[5].BreakPointTable;
+            Assert.Equal(RectangularCouplingPlateConnectorBreakPointTable.SidesType.Horizontal,
+                plate.GetValue(RectangularCouplingPlateConnectorBreakPointTable.BreakPointValueType.Sides, 0).ReturnObject);
         }
 
         [Fact]

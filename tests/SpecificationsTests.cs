@@ -1,6 +1,8 @@
 namespace Tests
 {
+    using System.IO;
     using System.Linq;
+    using System.Text.Json.Nodes;
     using Autodesk.Fabrication;
     using Autodesk.Fabrication.Content;
     using Autodesk.Fabrication.DB;
@@ -66,6 +68,15 @@ namespace Tests
             Assert.False(SpecificationTableEntry.IsValidGauge(steel.Gauges[0], SpecificationLibraryType.Pipework));
             Assert.True(SpecificationTableEntry.IsValidGauge(Gauge.None, SpecificationLibraryType.Electrical));
             Assert.False(SpecificationTableEntry.IsValidGauge(Gauge.None, (SpecificationLibraryType)3));
+
+            string folder = Sample.Copy();
+            string file = Path.Combine(folder, "config.json");
+            JsonNode config = JsonNode.Parse(File.ReadAllText(file));
+            config["Specifications"][0]["Tables"][0]["MaterialId"] = 99;
+            File.WriteAllText(file, config.ToJsonString());
+            Sample.Load(folder);
+            entry = (LongSideShortSideRectangularSpecificationTableEntry)Table(0).Entries[0];
+            Assert.Equal("The gauge was not found on the material", entry.SetGauge(Database.Materials[0].Gauges[0]).Message);
         }
 
         [Fact]

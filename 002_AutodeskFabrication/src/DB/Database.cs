@@ -557,6 +557,7 @@ namespace Autodesk.Fabrication.DB
             CleanCollection(mFabricationTimesTable);
             CleanCollection(mSupplierGroups);
             CleanCollection(mItemStatuses);
+            CleanCollection(mJobStatuses);
             CleanCollection(mSections);
             CleanCollection(mSpecifications);
             CleanCollection(mInsSpecifications);

@@ -149,8 +149,6 @@ public partial class InsulationSpecification : BaseSpecification
 			mTables.Add(insulationSpecificationTable2);
 			result = insulationSpecificationTable2.AddTableEntry();
 		}
-		result.mMessage = "The table entry was successfully added";
-		result.mStatus = ResultStatus.Succeeded;
 		GC.KeepAlive(this);
 		return result;
 	}

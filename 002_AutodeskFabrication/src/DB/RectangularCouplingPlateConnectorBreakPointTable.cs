@@ -63,17 +63,11 @@ namespace Autodesk.Fabrication.DB
 
         /// <summary>
         /// Overrides the base lookup so that the draw type 10 column can be turned into SidesType.
-        /// Unlike the base lookup, it also returns Failed when Database.CanEditDB is false.
         /// </summary>
         public override DBOperationResult GetValue(int columnIndex, int rowIndex)
         {
             var dBOperationResult = new DBOperationResult();
             dBOperationResult.mStatus = ResultStatus.Failed;
-            if (!Database.CanEditDB)
-            {
-                dBOperationResult.mMessage = APIStrings.EditDatabasePermission;
-                return dBOperationResult;
-            }
             if (columnIndex < 0 || columnIndex >= this.ColumnCount)
             {
                 dBOperationResult.mMessage = APIStrings.ColumnIndexOutOfBounds;

@@ -298,7 +298,7 @@ namespace Autodesk.Fabrication.DB
       #region Helper Methods
 
       /// <summary>
-      /// Checks run in this order: null, material not Any, gauge not None, gauge on the material,
+      /// Checks run in this order: null, material found and not Any, gauge not None, gauge on the material,
       /// CanChange, then fit for the library. The first failure sets the message and returns.
       /// </summary>
       protected unsafe DBOperationResult SetGaugeInternal( Gauge gauge )
@@ -313,6 +313,12 @@ namespace Autodesk.Fabrication.DB
 
          // Material is read from native once and reused for the remaining checks.
          Material mat = Material;
+         // A stored material id that the database no longer holds has no gauges to match.
+         if ( mat == null )
+         {
+            result.mMessage = "The gauge was not found on the material";
+            return result;
+         }
          if ( mat.mIsAny )
          {
             result.mMessage = "The gauge cannot be set if the material is Material.Any";
