@@ -118,13 +118,14 @@ namespace Tests
         }
 
         [Fact]
-        public void EveryTableCallNeedsTheWritePermission()
+        public void EveryTableChangeNeedsTheWritePermission()
         {
             Sample.LoadWith();
             BreakPointTable table = PriceTable();
+            Assert.Equal(2.0, table.GetValue(1, 0).ReturnObject);
             Func<DBOperationResult>[] calls =
             {
-                () => table.GetValue(0, 0), () => table.SetValue(0, 0, 9), () => table.SetHorizontalBreakPointValue(0, 9),
+                () => table.SetValue(0, 0, 9), () => table.SetHorizontalBreakPointValue(0, 9),
                 () => table.SetVerticalBreakPointValue(0, 9), () => table.MoveColumn(0, 1), () => table.MoveRow(0, 1),
                 () => table.DeleteColumn(0), () => table.DeleteRow(0),
             };

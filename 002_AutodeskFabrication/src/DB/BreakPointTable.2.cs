@@ -368,14 +368,6 @@ namespace Autodesk.Fabrication.DB
             returnValue.mMessage = "An internal error occurred getting the value from the table";
             ApiDll.BreakpointTable* table = GetBreakPointTable();
 
-            //If the user does not have write perms, return a failed result
-            if (!Database.CanEditDB)
-            {
-                returnValue.mMessage = "The operation requires Edit Database user permissions";
-                GC.KeepAlive(this);
-                return returnValue;
-            }
-
             // The column is checked before the row, so when both are out of range the message
             // names the column.
             if (columnIndex < ApiDll.getPriceBreakPointTableNumberOfColumns(table) && columnIndex >= 0)
