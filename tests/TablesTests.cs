@@ -122,6 +122,7 @@ namespace Tests
         {
             Sample.LoadWith();
             BreakPointTable table = PriceTable();
+            Assert.Equal(2.0, table.GetValue(1, 0).ReturnObject);
             Func<DBOperationResult>[] calls =
             {
                 () => table.SetValue(0, 0, 9), () => table.SetHorizontalBreakPointValue(0, 9),
