@@ -30,17 +30,8 @@ public abstract class BaseSpecification : APIObject
 	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe bool IsValidFor(Item item)
 	{
-		int num;
 		// Nonzero from the native check means the item matches this specification.
-		if (Module1.akl(GetSpecInfo(), item.mNativeInfo, 1, 0) != 0)
-		{
-			num = 1;
-		}
-		else
-		{
-			num = 0;
-		}
-		bool result = num != 0;
+		bool result = Module1.akl(GetSpecInfo(), item.mNativeInfo, 1, 0) != 0;
 		GC.KeepAlive(this);
 		return result;
 	}
@@ -66,18 +57,18 @@ public abstract class BaseSpecification : APIObject
 
 	internal BaseSpecification(int nativeSpecificationId)
 	{
-		// The flag stays false only if an exception escapes the body, and then the base object is
+		// initOk stays false only if an exception escapes the body, and then the base object is
 		// disposed so a half-built object holds nothing.
-		bool flag = false;
+		bool initOk = false;
 		try
 		{
 			mNativeId = nativeSpecificationId;
 			mLock = new object();
-			flag = true;
+			initOk = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!initOk)
 			{
 				base.Dispose(true);
 			}

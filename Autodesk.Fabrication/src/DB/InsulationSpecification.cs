@@ -92,17 +92,8 @@ public partial class InsulationSpecification : BaseSpecification
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			int num;
 			// A nonzero native flag means the specification is double walled.
-			if (Module1.ahl(GetSpecInfo()) != 0)
-			{
-				num = 1;
-			}
-			else
-			{
-				num = 0;
-			}
-			bool result = num != 0;
+			bool result = Module1.ahl(GetSpecInfo()) != 0;
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -127,27 +118,27 @@ public partial class InsulationSpecification : BaseSpecification
 			return result;
 		}
 		int i = 0;
-		bool flag = false;
+		bool tableFound = false;
 		// Only the first table matching the library receives the entry.
 		for (; i < Tables.Count; i++)
 		{
 			InsulationSpecificationTable insulationSpecificationTable = mTables[i];
 			if (insulationSpecificationTable.mLibraryType == library)
 			{
-				flag = true;
+				tableFound = true;
 				result = insulationSpecificationTable.AddTableEntry();
 			}
-			if (flag)
+			if (tableFound)
 			{
 				break;
 			}
 		}
 		// With no table for this library yet, one is created and kept so later additions reuse it.
-		if (!flag)
+		if (!tableFound)
 		{
-			InsulationSpecificationTable insulationSpecificationTable2 = new InsulationSpecificationTable(mNativeId, library, this);
-			mTables.Add(insulationSpecificationTable2);
-			result = insulationSpecificationTable2.AddTableEntry();
+			InsulationSpecificationTable newTable = new InsulationSpecificationTable(mNativeId, library, this);
+			mTables.Add(newTable);
+			result = newTable.AddTableEntry();
 		}
 		GC.KeepAlive(this);
 		return result;
@@ -156,16 +147,16 @@ public partial class InsulationSpecification : BaseSpecification
 	internal InsulationSpecification(int nativeId)
 		: base(nativeId)
 	{
-		bool flag = false;
+		bool initOk = false;
 		try
 		{
 			mIsNotSet = false;
 			mTables = new List<InsulationSpecificationTable>();
-			flag = true;
+			initOk = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!initOk)
 			{
 				base.Dispose(true);
 			}
@@ -216,44 +207,44 @@ public partial class InsulationSpecification : BaseSpecification
 	private int ReindexEntriesAfterDelete(int index)
 	{
 		int result = 0;
-		int num = 0;
+		int tableIndex = 0;
 		if (0 < mTables.Count)
 		{
 			do
 			{
-				InsulationSpecificationTable insulationSpecificationTable = mTables[num];
-				int num2 = 0;
+				InsulationSpecificationTable insulationSpecificationTable = mTables[tableIndex];
+				int entryIndex = 0;
 				if (0 < insulationSpecificationTable.mEntries.Count)
 				{
 					do
 					{
-						InsulationSpecificationTableEntry insulationSpecificationTableEntry = insulationSpecificationTable.mEntries[num2];
-						int mNativeIndex = insulationSpecificationTableEntry.mNativeIndex;
-						if (mNativeIndex > index)
+						InsulationSpecificationTableEntry insulationSpecificationTableEntry = insulationSpecificationTable.mEntries[entryIndex];
+						int nativeIndex = insulationSpecificationTableEntry.mNativeIndex;
+						if (nativeIndex > index)
 						{
-							insulationSpecificationTableEntry.mNativeIndex = mNativeIndex - 1;
+							insulationSpecificationTableEntry.mNativeIndex = nativeIndex - 1;
 						}
-						else if (mNativeIndex == index)
+						else if (nativeIndex == index)
 						{
 							insulationSpecificationTable.mEntries.Remove(insulationSpecificationTableEntry);
 							result = 1;
 							// Steps back so the entry shifted into the freed slot is not skipped.
-							num2--;
+							entryIndex--;
 							if (insulationSpecificationTable.mEntries.Count == 0)
 							{
 								// Tables left empty are removed, and the outer index steps back to
 								// match.
 								mTables.Remove(insulationSpecificationTable);
-								num--;
+								tableIndex--;
 							}
 						}
-						num2++;
+						entryIndex++;
 					}
-					while (num2 < insulationSpecificationTable.mEntries.Count);
+					while (entryIndex < insulationSpecificationTable.mEntries.Count);
 				}
-				num++;
+				tableIndex++;
 			}
-			while (num < mTables.Count);
+			while (tableIndex < mTables.Count);
 		}
 		GC.KeepAlive(this);
 		return result;

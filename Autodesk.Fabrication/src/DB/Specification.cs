@@ -94,16 +94,16 @@ public class Specification : BaseSpecification
 	internal Specification(int nativeId)
 		: base(nativeId)
 	{
-		bool flag = false;
+		bool initOk = false;
 		try
 		{
 			mIsNotSet = false;
 			mTables = new List<SpecificationTable>();
-			flag = true;
+			initOk = true;
 		}
 		finally
 		{
-			if (!flag)
+			if (!initOk)
 			{
 				base.Dispose(true);
 			}
@@ -168,44 +168,44 @@ public class Specification : BaseSpecification
 	private int ReindexEntriesAfterDelete(int index)
 	{
 		int result = 0;
-		int num = 0;
+		int tableIndex = 0;
 		if (0 < mTables.Count)
 		{
 			do
 			{
-				SpecificationTable specificationTable = mTables[num];
-				int num2 = 0;
+				SpecificationTable specificationTable = mTables[tableIndex];
+				int entryIndex = 0;
 				if (0 < specificationTable.mEntries.Count)
 				{
 					do
 					{
-						SpecificationTableEntry specificationTableEntry = specificationTable.mEntries[num2];
-						int mNativeIndex = specificationTableEntry.mNativeIndex;
-						if (mNativeIndex > index)
+						SpecificationTableEntry specificationTableEntry = specificationTable.mEntries[entryIndex];
+						int nativeIndex = specificationTableEntry.mNativeIndex;
+						if (nativeIndex > index)
 						{
-							specificationTableEntry.mNativeIndex = mNativeIndex - 1;
+							specificationTableEntry.mNativeIndex = nativeIndex - 1;
 						}
-						else if (mNativeIndex == index)
+						else if (nativeIndex == index)
 						{
 							specificationTable.mEntries.Remove(specificationTableEntry);
 							result = 1;
 							// Steps back so the element that slid into this slot is still visited.
-							num2--;
+							entryIndex--;
 							if (specificationTable.mEntries.Count == 0)
 							{
 								// An emptied table is dropped, and the outer index steps back for
 								// the same reason.
 								mTables.Remove(specificationTable);
-								num--;
+								tableIndex--;
 							}
 						}
-						num2++;
+						entryIndex++;
 					}
-					while (num2 < specificationTable.mEntries.Count);
+					while (entryIndex < specificationTable.mEntries.Count);
 				}
-				num++;
+				tableIndex++;
 			}
-			while (num < mTables.Count);
+			while (tableIndex < mTables.Count);
 		}
 		GC.KeepAlive(this);
 		return result;

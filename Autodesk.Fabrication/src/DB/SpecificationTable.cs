@@ -39,16 +39,16 @@ public partial class SpecificationTable : IDisposable
 		{
 			// A negative material id stands for no specific material, so the shared Any material
 			// is returned instead of a database lookup.
-			int num = mMaterialId;
-			if (num < 0)
+			int materialId = mMaterialId;
+			if (materialId < 0)
 			{
-				Material result = Autodesk.Fabrication.DB.Material.Any;
+				Material anyMaterial = Autodesk.Fabrication.DB.Material.Any;
 				GC.KeepAlive(this);
-				return result;
+				return anyMaterial;
 			}
-			Material result2 = Database.LocateMaterial(num);
+			Material material = Database.LocateMaterial(materialId);
 			GC.KeepAlive(this);
-			return result2;
+			return material;
 		}
 	}
 

@@ -289,9 +289,9 @@ namespace Autodesk.Fabrication.DB
          get
          {
             SpecCauseEffect props = NativeMethods.GetNativeSpecInfo( GetNativeInfo(), SpecPropValidFor );
-            int valid = NativeMethods.GetNativeInt( props );
+            int validFor = NativeMethods.GetNativeInt( props );
             GC.KeepAlive( this );
-            return (SpecificationValidForType)valid;
+            return (SpecificationValidForType)validFor;
          }
       }
 
@@ -381,10 +381,10 @@ namespace Autodesk.Fabrication.DB
       protected unsafe Gauge GetGauge()
       {
          SpecCauseEffect props = NativeMethods.GetNativeSpecInfo( GetNativeInfo(), SpecPropGauge );
-         int native = NativeMethods.GetNativeInt( props );
+         int nativeGaugeId = NativeMethods.GetNativeInt( props );
 
          // The None sentinel is matched before the material is read.
-         if ( native == Gauge.None.mNativeId )
+         if ( nativeGaugeId == Gauge.None.mNativeId )
             return Gauge.None;
 
          Material material = Material;
@@ -396,7 +396,7 @@ namespace Autodesk.Fabrication.DB
          // The stored id is searched only among the gauges of the entry's material; an id not
          // found there yields Gauge.None.
          foreach ( Gauge gauge in material.Gauges )
-            if ( gauge.mNativeId == native )
+            if ( gauge.mNativeId == nativeGaugeId )
                return gauge;
 
          return Gauge.None;
