@@ -152,14 +152,13 @@ internal class FdmDimOption : APIObject
 
 	protected override unsafe void ReleaseUnmanagedResources()
 	{
-		DimOptionInfo* ptr = mNativeInfo;
-		if (ptr != null)
+		DimOptionInfo* nativeInfo = mNativeInfo;
+		if (nativeInfo != null)
 		{
-			DimOptionInfo* ptr2 = ptr;
-			Module1.vi(ptr2);
+			Module1.vi(nativeInfo);
 			// The size passed must match the native allocation of 176 bytes; Module1.vi runs first
 			// so the block's own contents are released before the memory goes.
-			Module1.delete((void*)ptr2, 176uL);
+			Module1.delete((void*)nativeInfo, 176uL);
 			// Clearing the pointer makes a second release a no-op, since dispose and finalization
 			// can both reach here.
 			mNativeInfo = null;
@@ -169,18 +168,18 @@ internal class FdmDimOption : APIObject
 	internal unsafe FdmDimOption(DimOptionInfo* info)
 	{
 		mLock = new object();
-		bool flag = false;
+		bool initOk = false;
 		try
 		{
 			mNativeInfo = info;
 			mOptions = new List<string>();
-			flag = true;
+			initOk = true;
 		}
 		finally
 		{
 			// If field setup throws, the base is disposed here so a half-built object is not left
 			// live.
-			if (!flag)
+			if (!initOk)
 			{
 				base.Dispose(true);
 			}

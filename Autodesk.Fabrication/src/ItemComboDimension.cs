@@ -61,16 +61,16 @@ namespace Autodesk.Fabrication
       /// <param name="nativeItemDimension">Native item object</param>
       internal unsafe ItemComboDimension(PatternDim* nativeItemDimension, ItemStruct* nativeItem)
         : base(nativeItemDimension, nativeItem) {
-         bool AllAOK = false;
+         bool allAOK = false;
 
          // If the list cannot be created, the half-built dimension is disposed before the
          // exception leaves the constructor.
          try {
             mOptions = new List<ItemComboDimensionEntry>();
-            AllAOK = true;
+            allAOK = true;
          }
          finally {
-            if (AllAOK == false) {
+            if (allAOK == false) {
                Dispose(true);
             }
          }

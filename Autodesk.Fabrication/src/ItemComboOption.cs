@@ -56,16 +56,16 @@ namespace Autodesk.Fabrication
       internal unsafe ItemComboOption(PatternOption* nativeItemOption, ItemStruct *nativeItem)
         : base(nativeItemOption, nativeItem)
       {
-         bool AllAOK = false;
+         bool allAOK = false;
 
          // A failure while building the list disposes the partly constructed option before the
          // exception propagates.
          try {
             mOptions = new List<ItemOptionEntry>();
-            AllAOK = true;
+            allAOK = true;
          }
          finally {
-            if (AllAOK == false) Dispose(true);
+            if (allAOK == false) Dispose(true);
          }
       }
    }

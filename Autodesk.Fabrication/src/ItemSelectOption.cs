@@ -55,15 +55,15 @@ namespace Autodesk.Fabrication
       internal unsafe ItemSelectOption(PatternOption* nativeItemOption, ItemStruct *nativeItem)
         : base(nativeItemOption, nativeItem)
       {
-         bool AllAOK = false;
+         bool allAOK = false;
 
          // Disposes the partly built option if creating the list throws.
          try {
             mOptions = new List<ItemOptionEntry>();
-            AllAOK = true;
+            allAOK = true;
          }
          finally {
-            if (AllAOK == false) Dispose(true);
+            if (allAOK == false) Dispose(true);
          }
       }
    }

@@ -185,17 +185,17 @@ namespace Autodesk.Fabrication.DB
         /// </summary>
         internal ConnectorBreakPointTable(int connectorId, [MarshalAs(UnmanagedType.U1)] bool canChange) : base(connectorId)
         {
-            bool APIObject = false;
+            bool initOk = false;
             try
             {
                 this.mCanChange = canChange;
-                APIObject = true;
+                initOk = true;
             }
             finally
             {
                 // Disposes the partly built object if storing the flag throws, so no half built
                 // table is left holding the connector.
-                if (!APIObject)
+                if (!initOk)
                 {
                     base.Dispose(true);
                 }

@@ -93,19 +93,19 @@ namespace Autodesk.Fabrication.DB
         /// <remarks>Methods that return dampers are only available through <see cref="Damper"/> instances</remarks>
         internal DamperInfo(int nativeDamperId)
         {
-            bool AllAOK = false;
+            bool allAOK = false;
 
             try
             {
                 // Stores an id, unlike SeamInfo, which takes a catalog index.
                 mNativeId = nativeDamperId;
                 mIsNone = false;
-                AllAOK = true;
+                allAOK = true;
             }
             finally
             {
                 // A failure before the body completes disposes the partly built object.
-                if (AllAOK == false)
+                if (allAOK == false)
                 {
                     base.Dispose(true);
                 }

@@ -45,15 +45,15 @@ namespace Autodesk.Fabrication.DB
 
         internal LabourRate(int nativeId)
         {
-            bool APIObject = false;
+            bool initOk = false;
             try
             {
                 this.mNativeIndex = nativeId;
-                APIObject = true;
+                initOk = true;
             }
             finally
             {
-                if (!APIObject)
+                if (!initOk)
                 {
                     base.Dispose(true);
                 }

@@ -75,15 +75,15 @@ namespace Autodesk.Fabrication.DB
       /// <remarks>Methods that return seams are only available through <see cref="Seam"/> instances</remarks>
       internal SeamInfo(int nativeSeamIndex)
          : base(nativeSeamIndex) {
-         bool AllAOK = false;
+         bool allAOK = false;
 
          try {
             this.mIsNone = false;
-            AllAOK = true;
+            allAOK = true;
          }
          finally {
             // Disposes the seam info only if the constructor body did not complete.
-            if (AllAOK == false) {
+            if (allAOK == false) {
                base.Dispose(true);
             }
          }

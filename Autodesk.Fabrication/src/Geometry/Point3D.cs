@@ -46,17 +46,17 @@ namespace Autodesk.Fabrication.Geometry
         /// </summary>
         internal Point3D(double x, double y, double z)
         {
-            bool APIObject = false;
+            bool initOk = false;
             try
             {
                 this._x = x;
                 this._y = y;
                 this._z = z;
-                APIObject = true;
+                initOk = true;
             }
             finally
             {
-                if (!APIObject)
+                if (!initOk)
                 {
                     base.Dispose(true);
                 }

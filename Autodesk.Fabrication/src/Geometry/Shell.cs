@@ -66,17 +66,17 @@ namespace Autodesk.Fabrication.Geometry
         /// </summary>
         internal Shell()
         {
-            bool APIObject = false;
+            bool initOk = false;
             try
             {
                 this.mVertices = new List<Point3D>();
                 this.mNormals = new List<Point3D>();
                 this.mTriangles = new List<TriangleIndex>();
-                APIObject = true;
+                initOk = true;
             }
             finally
             {
-                if (!APIObject)
+                if (!initOk)
                 {
                     base.Dispose(true);
                 }

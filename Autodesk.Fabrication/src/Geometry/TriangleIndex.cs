@@ -49,17 +49,17 @@ namespace Autodesk.Fabrication.Geometry
         /// </summary>
         internal TriangleIndex(int index1, int index2, int index3)
         {
-            bool APIObject = false;
+            bool initOk = false;
             try
             {
                 this.mIndex1 = index1;
                 this.mIndex2 = index2;
                 this.mIndex3 = index3;
-                APIObject = true;
+                initOk = true;
             }
             finally
             {
-                if (!APIObject)
+                if (!initOk)
                 {
                     base.Dispose(true);
                 }
