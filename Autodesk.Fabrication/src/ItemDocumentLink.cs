@@ -36,7 +36,7 @@ namespace Autodesk.Fabrication
         /// </summary>
         protected override unsafe void ReleaseUnmanagedResources()
         {
-            mNativeInfo = (ExtFileLink*)IntPtr.Zero;
+            mNativeInfo = null;
         }
 
 

@@ -188,8 +188,8 @@ namespace Autodesk.Fabrication
         /// </summary>
         internal unsafe void ClearParentItem()
         {
-            mNativeProductList = (CatLibList*) null;
-            mParentItem = (Item)null;
+            mNativeProductList = null;
+            mParentItem = null;
             mIsNew = true;
         }
 
@@ -198,7 +198,7 @@ namespace Autodesk.Fabrication
         /// </summary>
         internal unsafe void SetParentItem(Item item)
         {
-            mNativeProductList = (CatLibList*) null;
+            mNativeProductList = null;
             mParentItem = item;
             mIsNew = false;
         }
@@ -211,7 +211,7 @@ namespace Autodesk.Fabrication
         internal unsafe CatLibList* GetCatLibListExistingOrCopy(bool ensureCopy)
         {
             var catLibListInfo = GetCatLibListInfo();
-            if ((IntPtr) catLibListInfo != IntPtr.Zero && (!mIsNew || ensureCopy))
+            if (catLibListInfo != null && (!mIsNew || ensureCopy))
                 catLibListInfo = InteropWrapper.CopyCatLibList(catLibListInfo, 0, 0);
             GC.KeepAlive(this);
             return catLibListInfo;
@@ -227,15 +227,15 @@ namespace Autodesk.Fabrication
             var success = false;
             if (!mIsNew && mParentItem != null)
             {
-                var mNativeInfo = mParentItem.mNativeInfo;
-                if ((IntPtr) mNativeInfo != IntPtr.Zero)
+                var nativeItem = mParentItem.mNativeInfo;
+                if (nativeItem != null)
                 {
-                    InteropWrapper.SetItemCatLibList(mNativeInfo, pCatLibList, 0);
+                    InteropWrapper.SetItemCatLibList(nativeItem, pCatLibList, 0);
                     success = true;
                 }
             }
 
-            if ((IntPtr) pCatLibList != IntPtr.Zero)
+            if (pCatLibList != null)
                 mNativeProductList = pCatLibList;
             return success;
         }

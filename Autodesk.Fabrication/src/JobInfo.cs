@@ -30,7 +30,7 @@ namespace Autodesk.Fabrication
 	  {
 		  // The native call takes the reset flag as an int: 1 drops the requested values, and 0
 		  // keeps the last requested values locked.
-		  NativeConversion.UpdateJobInfoCustomData(NativeConversion.CurrentJobInfo(), reset ? (int)1 : (int)0);
+		  NativeConversion.UpdateJobInfoCustomData(NativeConversion.CurrentJobInfo(), reset ? 1 : 0);
     }
 		#endregion
   }

@@ -177,7 +177,7 @@ namespace Autodesk.Fabrication.DB
             if (null != nativeSupplierGroup)
             {
                     // An id of 0 means no supplier group is assigned.
-                    nativeSupplierGroupId = (int)*nativeSupplierGroup;
+                    nativeSupplierGroupId = *nativeSupplierGroup;
                 if (0 == nativeSupplierGroupId)
                     return null;
 
@@ -192,7 +192,7 @@ namespace Autodesk.Fabrication.DB
 
                 if (null != nativePriceList)
                 {
-                    nativePriceListId = (int)*(nativePriceList);
+                    nativePriceListId = *(nativePriceList);
 
                     if (0 != nativePriceListId)
                     {
@@ -218,7 +218,7 @@ namespace Autodesk.Fabrication.DB
 
             if (nativeFabricationTable != null)
             {
-                nativeFabricationTableId = (int)*(nativeFabricationTable);
+                nativeFabricationTableId = *(nativeFabricationTable);
                 if (0 != nativeFabricationTableId)
                 {
                     var returnValue = Database.LocateFabricationTimesTable(nativeFabricationTableId);
@@ -241,7 +241,7 @@ namespace Autodesk.Fabrication.DB
             
             if (nativeInstallationTable != null)
             {
-                    nativeInstallationTableId = (int)*(nativeInstallationTable);
+                    nativeInstallationTableId = *(nativeInstallationTable);
                 if (0 != nativeInstallationTableId)
                 {
                     var returnValue = Database.LocateInstallationTimesTable(nativeInstallationTableId);
@@ -499,53 +499,53 @@ namespace Autodesk.Fabrication.DB
         /// </summary>
         internal static AncillaryTypeEnum MapNativeToAncillaryType(int ftype )
         {
-            var mType = AncillaryTypeEnum.Unknown;
+            var ancillaryType = AncillaryTypeEnum.Unknown;
 
             switch (ftype)
             {
                 case 32771:
-                    mType = AncillaryTypeEnum.SupportRod;
+                    ancillaryType = AncillaryTypeEnum.SupportRod;
                     break;
                 case 1:
-                    mType = AncillaryTypeEnum.Fixing;
+                    ancillaryType = AncillaryTypeEnum.Fixing;
                     break;
                 case 2:
-                    mType = AncillaryTypeEnum.Corner;
+                    ancillaryType = AncillaryTypeEnum.Corner;
                     break;
                 case 3:
-                    mType = AncillaryTypeEnum.Clip;
+                    ancillaryType = AncillaryTypeEnum.Clip;
                     break;
                 case 5:
-                    mType = AncillaryTypeEnum.TieRod;
+                    ancillaryType = AncillaryTypeEnum.TieRod;
                     break;
                 case 32769: //MF_GASKET
-                    mType = AncillaryTypeEnum.Gasket;
+                    ancillaryType = AncillaryTypeEnum.Gasket;
                     break;
                 case 32770: //MF_SEALANT
-                    mType = AncillaryTypeEnum.Sealant;
+                    ancillaryType = AncillaryTypeEnum.Sealant;
                     break;
                 case 32772: //MF_ANCILLARYMATERIAL
-                    mType = AncillaryTypeEnum.AncillaryMaterial;
+                    ancillaryType = AncillaryTypeEnum.AncillaryMaterial;
                     break;
                 case 32773: //MGCF_AIRTURN_TRACK
-                    mType = AncillaryTypeEnum.AirturnTrack;
+                    ancillaryType = AncillaryTypeEnum.AirturnTrack;
                     break;
                 case 32774: //MGCF_AIRTURN_VANE
-                    mType = AncillaryTypeEnum.AirturnVane;
+                    ancillaryType = AncillaryTypeEnum.AirturnVane;
                     break;
                 case 32775: //MF_SEAM_MATERIAL
-                    mType = AncillaryTypeEnum.SeamMaterial;
+                    ancillaryType = AncillaryTypeEnum.SeamMaterial;
                     break;
                 case 32776: //MF_ISOLATOR_MATERIAL
-                    mType = AncillaryTypeEnum.Isolator;
+                    ancillaryType = AncillaryTypeEnum.Isolator;
                     break;
                 default:
-                    mType = AncillaryTypeEnum.Unknown;
+                    ancillaryType = AncillaryTypeEnum.Unknown;
                     break;
             }
 
 
-            return mType;
+            return ancillaryType;
         }
         #endregion
 

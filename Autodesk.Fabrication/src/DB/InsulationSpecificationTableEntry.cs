@@ -54,7 +54,7 @@ namespace Autodesk.Fabrication.DB
                     // current native row.
                     SpecCauseEffect* info = this.GetNativeInfo();
 
-                    int id = (int)BridgeFabrication.ReadInt(BridgeFabrication.GetField(info, 3500));
+                    int id = BridgeFabrication.ReadInt(BridgeFabrication.GetField(info, 3500));
 
                     // The None id is answered directly and never looked up in the database.
                     if (id == Material.None.mNativeId)
@@ -84,7 +84,7 @@ namespace Autodesk.Fabrication.DB
                 {
                     SpecCauseEffect* info = this.GetNativeInfo();
 
-                    int id = (int)BridgeFabrication.ReadInt(BridgeFabrication.GetField(info, 3501));
+                    int id = BridgeFabrication.ReadInt(BridgeFabrication.GetField(info, 3501));
 
                     if (id == Gauge.None.mNativeId)
                     {

@@ -31,7 +31,7 @@ namespace Autodesk.Fabrication.PrintObjects
             // As in Count, a null item or an invalid print object never reaches the native side.
             if (item != null && IsValid(printObject))
             {
-                return new string(NativeConversion.GetItemPropertyValue(item.mNativeInfo, (int)printObject, index, isSkin ? (int)1 : (int)0));
+                return new string(NativeConversion.GetItemPropertyValue(item.mNativeInfo, (int)printObject, index, isSkin ? 1 : 0));
             }
             return string.Empty;
         }
@@ -95,7 +95,7 @@ namespace Autodesk.Fabrication.PrintObjects
             if (item != null && IsValid(printObject))
             {
                 // The skin flag only matters for items that have spool skins.
-                return NativeConversion.GetItemPropertyCount(item.mNativeInfo, (int)printObject, isSkin ? (int)1 : (int)0);
+                return NativeConversion.GetItemPropertyCount(item.mNativeInfo, (int)printObject, isSkin ? 1 : 0);
             }
             return 0;
         }

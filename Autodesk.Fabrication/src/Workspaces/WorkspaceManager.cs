@@ -33,7 +33,7 @@ namespace Autodesk.Fabrication.Workspaces
     [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe bool Initialise()
     {
-      bool rv = false;
+      bool initialised = false;
 
       // Ensure this in initialised
       if(mWorkspaces == null)
@@ -73,10 +73,10 @@ namespace Autodesk.Fabrication.Workspaces
       // that returns true.
       if (NativeConversion.WorkspaceManagerInitialise(mNativeInfo) != 0)
       {
-        rv = true;
+        initialised = true;
       }
 
-      return rv;
+      return initialised;
     }
 
     public static Workspace CreateWorkspace(string configpath)
@@ -92,12 +92,12 @@ namespace Autodesk.Fabrication.Workspaces
 
       WorkspaceProject* workspaceProjectInfo;
 
-      NativeString mc_configpath = new NativeString(configpath);
-      NativeString mc_profilename = new NativeString(profilename);
+      NativeString nativeConfigPath = new NativeString(configpath);
+      NativeString nativeProfileName = new NativeString(profilename);
 
       // Only workspaces the native side returns are tracked in mWorkspaces, which the activate and
       // deactivate checks depend on.
-      workspaceProjectInfo = NativeConversion.WorkspaceManagerGetWorkspaceProject(mNativeInfo, mc_configpath.String, mc_profilename.String, 0);
+      workspaceProjectInfo = NativeConversion.WorkspaceManagerGetWorkspaceProject(mNativeInfo, nativeConfigPath.String, nativeProfileName.String, 0);
       if (workspaceProjectInfo != null)
       {
         ws = new Workspace(workspaceProjectInfo);
@@ -237,7 +237,7 @@ namespace Autodesk.Fabrication.Workspaces
           // not tracked here gives null.
           for(index = 0; index < mWorkspaces.Count; index++)
           {
-            if(mWorkspaces[index].mNativeInfo == (void *)activeproject)
+            if(mWorkspaces[index].mNativeInfo == activeproject)
             {
               workspace = mWorkspaces[index];
             }
