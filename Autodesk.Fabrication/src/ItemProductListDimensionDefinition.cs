@@ -94,8 +94,7 @@ namespace Autodesk.Fabrication
       {
          // The entry keeps a reference to this definition and does not copy it, so later changes
          // to the definition show through Definition.
-         ItemProductListDimensionEntry ret = new ItemProductListDimensionEntry(this, value);
-         return ret;
+         return new ItemProductListDimensionEntry(this, value);
       }
 
       protected override void ReleaseManagedResources()

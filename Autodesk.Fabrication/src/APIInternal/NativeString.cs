@@ -70,8 +70,8 @@ namespace Autodesk.Fabrication.APIInternal
       {
         // StringToHGlobalUni allocates a null-terminated UTF-16 copy, which
         // ReleaseUnmanagedResources frees with FreeHGlobal.
-        IntPtr ptr2 = Marshal.StringToHGlobalUni(managedString);
-        mNativeString = (char*)ptr2.ToPointer();
+        IntPtr buffer = Marshal.StringToHGlobalUni(managedString);
+        mNativeString = (char*)buffer.ToPointer();
       }
       GC.KeepAlive(this);
     }

@@ -50,9 +50,9 @@ namespace Autodesk.Fabrication.Content
     internal static unsafe Item LoadItem(string fullPath)
     {
         Item item = null;
-        using (NativeString mc_fullPath = new NativeString(fullPath))
+        using (NativeString nativePath = new NativeString(fullPath))
         {
-            ItemStruct* itemInfo = NativeConversion.LoadItemFile(mc_fullPath.String);
+            ItemStruct* itemInfo = NativeConversion.LoadItemFile(nativePath.String);
             if (itemInfo != null)
             {
                 item = new Item(itemInfo, ItemType.DiskItem, /* ownsData */ false);
@@ -97,11 +97,11 @@ namespace Autodesk.Fabrication.Content
                     }
                     else
                     {
-                        NativeString mc_fullName = new NativeString(fullName);
+                        NativeString nativeFullName = new NativeString(fullName);
 
                         // The native save reports success with a nonzero return; zero leaves the
                         // status Failed.
-                        if (NativeConversion.SaveItemFileAs(item.mNativeInfo, mc_fullName.String, 0U, 2U) != 0)
+                        if (NativeConversion.SaveItemFileAs(item.mNativeInfo, nativeFullName.String, 0U, 2U) != 0)
                         {
                             itemOperationResult.mMessage = "The item file was saved successfully";
                             itemOperationResult.mStatus = Autodesk.Fabrication.Results.ResultStatus.Succeeded;

@@ -52,10 +52,10 @@ namespace Autodesk.Fabrication.DB
         {
             // The record is found by id in either the job or the database custom data set, chosen
             // by mCustomJobData.
-            UniDataDef* Info = CustomData.GetCustomItemNativeInfo(mNativeId, mCustomJobData);
+            UniDataDef* info = CustomData.GetCustomItemNativeInfo(mNativeId, mCustomJobData);
             // This keeps the wrapper reachable until the lookup returns.
             GC.KeepAlive(this);
-            return Info;
+            return info;
         }
         #endregion
     }

@@ -25,13 +25,13 @@ namespace Autodesk.Fabrication.DB
         /// <summary>
         /// Default constructor.
         /// </summary>
-        /// <param name="nativeFabricationTableindex">The native fabrication table index for the fabrication table.</param>
-        internal FabricationTimesTableBase(int nativeFabricationTableindex)
+        /// <param name="nativeFabricationTableIndex">The native fabrication table index for the fabrication table.</param>
+        internal FabricationTimesTableBase(int nativeFabricationTableIndex)
         {
             bool initSuccessful = false;
             try
             {
-                this.mNativeId = nativeFabricationTableindex;
+                this.mNativeId = nativeFabricationTableIndex;
                 // Each table gets its own lock, so one table's lock does not block another.
                 this.mLock = new object();
 

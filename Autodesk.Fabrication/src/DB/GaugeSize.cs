@@ -49,9 +49,9 @@ namespace Autodesk.Fabrication.DB
         /// Points the wrapper at a new native size index. Material, gauge, machine type and the
         /// change flag keep their values.
         /// </summary>
-        internal void UpdateNativeIndex(int newGaugeIndex)
+        internal void UpdateNativeIndex(int newGaugeSizeIndex)
         {
-            mGaugeSizeIndex = newGaugeIndex;
+            mGaugeSizeIndex = newGaugeSizeIndex;
         }
 
         protected override void ReleaseManagedResources()

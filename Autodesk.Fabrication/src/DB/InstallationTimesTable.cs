@@ -197,7 +197,7 @@ namespace Autodesk.Fabrication.DB
         /// <summary>
         /// Default Constructor.
         /// </summary>
-        internal InstallationTimesTableWithBreakpoints(int nativeFabricationTableId) : base(nativeFabricationTableId)
+        internal InstallationTimesTableWithBreakpoints(int nativeInstallationTableId) : base(nativeInstallationTableId)
         {
             bool initSuccessful = false;
             try

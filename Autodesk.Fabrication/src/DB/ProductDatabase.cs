@@ -47,10 +47,10 @@ namespace Autodesk.Fabrication.DB
 
         public static unsafe string LookUpSupplierId(string databaseId, int supplierId)
         {
-            NativeString mc_databaseId = new NativeString(databaseId);
+            NativeString nativeDatabaseId = new NativeString(databaseId);
             // The supplier number is first mapped to an index and then looked up against
             // databaseId. The native id buffer is copied into a new managed string.
-            return new string(NativeConversion.ProductDb_GetSupplierId(NativeConversion.LookUpProductDBSupplier(NativeConversion.ProductDb(), mc_databaseId.String, -1, NativeConversion.ProductDb_SupplierIndex(NativeConversion.ProductDb(), supplierId))));
+            return new string(NativeConversion.ProductDb_GetSupplierId(NativeConversion.LookUpProductDBSupplier(NativeConversion.ProductDb(), nativeDatabaseId.String, -1, NativeConversion.ProductDb_SupplierIndex(NativeConversion.ProductDb(), supplierId))));
         }
 
         /// <summary>
@@ -81,12 +81,12 @@ namespace Autodesk.Fabrication.DB
             }
             else
             {
-                NativeString mc_description = new NativeString(description);
+                NativeString nativeDescription = new NativeString(description);
 
                 // A zero from the add call is taken as "not already present", and only then is the
                 // group created. Any other outcome is reported as already existing.
-                if (NativeConversion.ProductDb_AddProductGroup(NativeConversion.ProductDb(), 0, mc_description.String, 0) == 0 &&
-                    NativeConversion.ProductDb_CreateProductGroup(NativeConversion.ProductDb(), 0, mc_description.String, 0) != 0)
+                if (NativeConversion.ProductDb_AddProductGroup(NativeConversion.ProductDb(), 0, nativeDescription.String, 0) == 0 &&
+                    NativeConversion.ProductDb_CreateProductGroup(NativeConversion.ProductDb(), 0, nativeDescription.String, 0) != 0)
                 {
                     createResult.mStatus = ResultStatus.Succeeded;
                     createResult.mMessage = "The product group was added successfully";
@@ -162,23 +162,23 @@ namespace Autodesk.Fabrication.DB
         public static unsafe DBOperationResult Reload()
         {
             // Reload ignores edit permissions and locking, and any unsaved changes are discarded.
-            DBOperationResult saveResult = new DBOperationResult();
-            saveResult.mStatus = ResultStatus.Failed;
+            DBOperationResult reloadResult = new DBOperationResult();
+            reloadResult.mStatus = ResultStatus.Failed;
 
             if (NativeConversion.ProductDb_Load(NativeConversion.ProductDb(), 0, -1) == 0)
             {
-                saveResult.mMessage = "The product database could not be reloaded";
+                reloadResult.mMessage = "The product database could not be reloaded";
             }
             else
             {
-                saveResult.mStatus = ResultStatus.Succeeded;
-                saveResult.mMessage = "The product database was reloaded successfully";
+                reloadResult.mStatus = ResultStatus.Succeeded;
+                reloadResult.mMessage = "The product database was reloaded successfully";
                 // The next read of ProductDefinitions lists the reloaded definitions.
                 CleanCollection<ProductDefinition>(mProductDefinitions);
                 mProductDefinitionsLoaded = false;
             }
 
-            return saveResult;
+            return reloadResult;
         }
 
         public static void Clear()

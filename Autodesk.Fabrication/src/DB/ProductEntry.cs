@@ -138,8 +138,8 @@ namespace Autodesk.Fabrication.DB
                     else
                     {
                         // The managed text is marshalled to a native string before it is stored.
-                        NativeString nativeDiskCode = new NativeString(value);
-                        NativeMethods.StdWStringPtrSetData(NativeMethods.APIProductEntryGetDiscountCode(GetProductEntry(), 0), nativeDiskCode.String);
+                        NativeString nativeDiscountCode = new NativeString(value);
+                        NativeMethods.StdWStringPtrSetData(NativeMethods.APIProductEntryGetDiscountCode(GetProductEntry(), 0), nativeDiscountCode.String);
                     }
             }
         }

@@ -66,11 +66,11 @@ namespace Autodesk.Fabrication.DB
         /// </summary>
         public override DBOperationResult GetValue(int columnIndex, int rowIndex)
         {
-            var dBOperationResult = new DBOperationResult();
-            dBOperationResult.mStatus = ResultStatus.Failed;
+            var returnValue = new DBOperationResult();
+            returnValue.mStatus = ResultStatus.Failed;
             if (columnIndex < 0 || columnIndex >= this.ColumnCount)
             {
-                dBOperationResult.mMessage = APIStrings.ColumnIndexOutOfBounds;
+                returnValue.mMessage = APIStrings.ColumnIndexOutOfBounds;
             }
             else
             {
@@ -82,23 +82,22 @@ namespace Autodesk.Fabrication.DB
                     // its text into SidesType.
                     if (drawType == 10)
                     {
-                        var value = valueInternal;
                         // Enum.Parse accepts numeric text even when no member has that value, so a
                         // stored 16 would give an unnamed SidesType rather than throw. Text that
                         // is not an integer would throw.
-                        dBOperationResult.mReturnObject = global::System.Enum.Parse(typeof(SidesType), value.ToString());
+                        returnValue.mReturnObject = global::System.Enum.Parse(typeof(SidesType), valueInternal.ToString());
                     }
                     else
                     {
-                        dBOperationResult.mReturnObject = valueInternal;
+                        returnValue.mReturnObject = valueInternal;
                     }
-                    dBOperationResult.mMessage = APIStrings.Database_BreakPointTable_GetValueSucceeded;
-                    dBOperationResult.mStatus = ResultStatus.Succeeded;
-                    return dBOperationResult;
+                    returnValue.mMessage = APIStrings.Database_BreakPointTable_GetValueSucceeded;
+                    returnValue.mStatus = ResultStatus.Succeeded;
+                    return returnValue;
                 }
-                dBOperationResult.mMessage = APIStrings.RowIndexOutOfBounds;
+                returnValue.mMessage = APIStrings.RowIndexOutOfBounds;
             }
-            return dBOperationResult;
+            return returnValue;
         }
 
         /// <summary>

@@ -147,9 +147,9 @@ namespace Autodesk.Fabrication.DB
             }
 
             string fullPath = Path.GetFullPath(itemPath).Replace("\\", "/");
-            string fileExp = Path.GetExtension(fullPath);
+            string extension = Path.GetExtension(fullPath);
             // The extension check ignores case, so ".ITM" is accepted.
-            if (!string.IsNullOrWhiteSpace(fileExp) && fileExp.ToLower().Equals(".itm"))
+            if (!string.IsNullOrWhiteSpace(extension) && extension.ToLower().Equals(".itm"))
             {
                 // The file is fully loaded to prove it parses; this costs a content load on every
                 // validation.

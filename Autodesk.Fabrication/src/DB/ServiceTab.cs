@@ -78,7 +78,7 @@ namespace Autodesk.Fabrication.DB
             get
             {
                 // The native call returns nonzero for excluded.
-                bool excluded = (FabAPI.Model_IsExcludedFromServiceFill(GetNativeInfo()) == 0) ? false : true;
+                bool excluded = FabAPI.Model_IsExcludedFromServiceFill(GetNativeInfo()) != 0;
                 GC.KeepAlive(this);
                 return excluded;
             }
@@ -92,7 +92,7 @@ namespace Autodesk.Fabrication.DB
                     return;
                 }
 
-                int exclude = (value == true) ? 1 : 0;
+                int exclude = value ? 1 : 0;
                 FabAPI.Model_ExcludeFromServiceFill(GetNativeInfo(), exclude);
                 // Services are refreshed after the change so it takes effect.
                 FabAPI.UpdateServices();

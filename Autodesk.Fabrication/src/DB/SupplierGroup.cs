@@ -114,11 +114,11 @@ namespace Autodesk.Fabrication.DB
         /// <summary>
         /// Matches by native id and returns null when no price list has that id.
         /// </summary>
-        internal PriceListBase LocatePriceList(int priceList)
+        internal PriceListBase LocatePriceList(int nativePriceListId)
         {
             foreach (PriceListBase pl in PriceLists)
             {
-                if (pl.mNativeId == priceList)
+                if (pl.mNativeId == nativePriceListId)
                 {
                     GC.KeepAlive(this);
                     return pl;
