@@ -179,14 +179,14 @@ internal static unsafe class BridgeFabrication
 
 internal partial class Module1
 {
-    internal static unsafe SpecCauseEffect aao(SpecCauseEffect* row, int field) => SpecCauseEffect.Of(row, field);
-    internal static void yh(SpecCauseEffect field, double value) => field.Write(value);
+    internal static unsafe SpecCauseEffect Spec_GetField(SpecCauseEffect* row, int field) => SpecCauseEffect.Of(row, field);
+    internal static void SpecField_SetDouble(SpecCauseEffect field, double value) => field.Write(value);
 
     /// <summary>
     /// Nonzero where the item fits the specification: one of its tables, or of its rows for an
     /// insulation specification, is of the item's library.
     /// </summary>
-    internal static unsafe int akl(SpecInfo* spec, ItemStruct* item, int flags, int options)
+    internal static unsafe int Spec_IsValidFor(SpecInfo* spec, ItemStruct* item, int flags, int options)
     {
         SpecRec record = Registry.Find<SpecRec>(spec);
         ItemRec itemRecord = Registry.Find<ItemRec>(item);
@@ -199,5 +199,5 @@ internal partial class Module1
     /// <summary>
     /// Nonzero for a double-walled specification.
     /// </summary>
-    internal static unsafe int ahl(SpecInfo* spec) => Registry.Find<SpecRec>(spec)?.DoubleWall == true ? 1 : 0;
+    internal static unsafe int Spec_IsDoubleWall(SpecInfo* spec) => Registry.Find<SpecRec>(spec)?.DoubleWall == true ? 1 : 0;
 }

@@ -41,7 +41,7 @@ internal class FdmDimOption : APIObject
 		{
 			// KeepAlive after the native call stops the finalizer from freeing mNativeInfo while
 			// the call still reads it.
-			bool result = Module1.agx(mNativeInfo) != 0;
+			bool result = Module1.DimOption_IsVisible(mNativeInfo) != 0;
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -52,7 +52,7 @@ internal class FdmDimOption : APIObject
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool result = Module1.agw(mNativeInfo) != 0;
+			bool result = Module1.DimOption_IsFixed(mNativeInfo) != 0;
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -63,7 +63,7 @@ internal class FdmDimOption : APIObject
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool result = Module1.agv(mNativeInfo) != 0;
+			bool result = Module1.DimOption_IsProductListed(mNativeInfo) != 0;
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -74,7 +74,7 @@ internal class FdmDimOption : APIObject
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool result = Module1.agu(mNativeInfo) != 0;
+			bool result = Module1.DimOption_IsLinear(mNativeInfo) != 0;
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -85,7 +85,7 @@ internal class FdmDimOption : APIObject
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool result = Module1.agt(mNativeInfo) != 0;
+			bool result = Module1.DimOption_IsCalculated(mNativeInfo) != 0;
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -96,7 +96,7 @@ internal class FdmDimOption : APIObject
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool result = Module1.ags(mNativeInfo) != 0;
+			bool result = Module1.DimOption_IsDependent(mNativeInfo) != 0;
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -107,7 +107,7 @@ internal class FdmDimOption : APIObject
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool result = Module1.agr(mNativeInfo) != 0;
+			bool result = Module1.DimOption_IsOption(mNativeInfo) != 0;
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -118,7 +118,7 @@ internal class FdmDimOption : APIObject
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool result = Module1.agq(mNativeInfo) != 0;
+			bool result = Module1.DimOption_IsLocked(mNativeInfo) != 0;
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -129,7 +129,7 @@ internal class FdmDimOption : APIObject
 		[return: MarshalAs(UnmanagedType.U1)]
 		get
 		{
-			bool result = Module1.agp(mNativeInfo) != 0;
+			bool result = Module1.DimOption_IsValue(mNativeInfo) != 0;
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -155,8 +155,8 @@ internal class FdmDimOption : APIObject
 		DimOptionInfo* nativeInfo = mNativeInfo;
 		if (nativeInfo != null)
 		{
-			Module1.vi(nativeInfo);
-			// The size passed must match the native allocation of 176 bytes; Module1.vi runs first
+			Module1.DimOption_Destroy(nativeInfo);
+			// The size passed must match the native allocation of 176 bytes; DimOption_Destroy runs first
 			// so the block's own contents are released before the memory goes.
 			Module1.delete((void*)nativeInfo, 176uL);
 			// Clearing the pointer makes a second release a no-op, since dispose and finalization

@@ -31,7 +31,7 @@ public abstract class BaseSpecification : APIObject
 	public unsafe bool IsValidFor(Item item)
 	{
 		// Nonzero from the native check means the item matches this specification.
-		bool result = Module1.akl(GetSpecInfo(), item.mNativeInfo, 1, 0) != 0;
+		bool result = Module1.Spec_IsValidFor(GetSpecInfo(), item.mNativeInfo, 1, 0) != 0;
 		GC.KeepAlive(this);
 		return result;
 	}

@@ -93,7 +93,7 @@ public partial class InsulationSpecification : BaseSpecification
 		get
 		{
 			// A nonzero native flag means the specification is double walled.
-			bool result = Module1.ahl(GetSpecInfo()) != 0;
+			bool result = Module1.Spec_IsDoubleWall(GetSpecInfo()) != 0;
 			GC.KeepAlive(this);
 			return result;
 		}

@@ -39,8 +39,8 @@ public class LongSideShortSideInsulationSpecificationTableEntry : InsulationSpec
 		}
 		// Long side goes to the first length and short side to the second, matching LongSide and
 		// ShortSide.
-		Module1.yh(Module1.aao(GetNativeInfo(), 1001), longSide);
-		Module1.yh(Module1.aao(GetNativeInfo(), 1003), shortSide);
+		Module1.SpecField_SetDouble(Module1.Spec_GetField(GetNativeInfo(), 1001), longSide);
+		Module1.SpecField_SetDouble(Module1.Spec_GetField(GetNativeInfo(), 1003), shortSide);
 		result.mMessage = "The length was successfully set";
 		result.mStatus = ResultStatus.Succeeded;
 		return result;

@@ -25,7 +25,7 @@ public class SingleDimensionInsulationSpecificationTableEntry : InsulationSpecif
 			return result;
 		}
 		// The size is the first length of the native entry, the same value Size reads back.
-		Module1.yh(Module1.aao(GetNativeInfo(), 1001), value);
+		Module1.SpecField_SetDouble(Module1.Spec_GetField(GetNativeInfo(), 1001), value);
 		result.mMessage = "The length was successfully set";
 		result.mStatus = ResultStatus.Succeeded;
 		return result;
