@@ -61,8 +61,8 @@ namespace Autodesk.Fabrication.DB
 
             // Both writes happen only after every check has passed, so a rejected call leaves both
             // sides unchanged.
-            NativeMethods.SetConnectorSpecificationTableEntryDouble(NativeMethods.GetDoubleProperty(GetNativeInfo(), 1001), longSide);
-            NativeMethods.SetConnectorSpecificationTableEntryDouble(NativeMethods.GetDoubleProperty(GetNativeInfo(), 1003), shortSide);
+            NativeMethods.SetConnectorSpecificationTableEntryDouble(NativeMethods.GetDoubleProperty(GetNativeInfo(), SpecPropLength1), longSide);
+            NativeMethods.SetConnectorSpecificationTableEntryDouble(NativeMethods.GetDoubleProperty(GetNativeInfo(), SpecPropLength2), shortSide);
 
             result.mMessage = "The length was successfully set";
             result.mStatus = ResultStatus.Succeeded;

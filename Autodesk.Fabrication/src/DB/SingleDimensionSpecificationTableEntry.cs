@@ -39,9 +39,9 @@ namespace Autodesk.Fabrication.DB
                 return result;
             }
             
-            // Writes property 1001, the same id that the long side setter writes for the first
+            // Writes SpecPropLength1, the same field that the long side setter writes for the first
             // dimension.
-            NativeMethods.SetConnectorSpecificationTableEntryDouble(NativeMethods.GetDoubleProperty(GetNativeInfo(), 1001), value);
+            NativeMethods.SetConnectorSpecificationTableEntryDouble(NativeMethods.GetDoubleProperty(GetNativeInfo(), SpecPropLength1), value);
             result.mMessage = "The length was successfully set";
             result.mStatus = ResultStatus.Succeeded;
             return result;

@@ -133,7 +133,7 @@ public partial class SpecificationTable : IDisposable
 		// a length the entries lack.
 		for (int i = 0; i < entries.Count; i++)
 		{
-			Module1.SpecField_SetDouble(Module1.Spec_GetField(entries[i].GetNativeInfo(), 1004), value);
+			Module1.SpecField_SetDouble(Module1.Spec_GetField(entries[i].GetNativeInfo(), SpecificationTableEntry.SpecPropTableLength), value);
 		}
 		mTableLength = value;
 	}

@@ -609,9 +609,9 @@ namespace Autodesk.Fabrication.DB
       /// getter, setter and Create must use the same key for the same value.
       /// </summary>
       private const int SpecPropLibraryType = 1000;
-      private const int SpecPropLength1 = 1001;
-      private const int SpecPropLength2 = 1003;
-      private const int SpecPropTableLength = 1004;
+      internal const int SpecPropLength1 = 1001;
+      internal const int SpecPropLength2 = 1003;
+      internal const int SpecPropTableLength = 1004;
       private const int SpecPropValidFor = 1005;
       private const int SpecPropPrimaryConnector = 2000;
       private const int SpecPropSecondaryConnector = 2003;
